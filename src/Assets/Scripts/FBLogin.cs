@@ -1,0 +1,69 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class FBLogin : MonoBehaviour
+{
+	private Animator FBLoginAnimator;
+	public _playerInfo playerInfo;
+	public GameObject fbLoginGameobject;
+	// For sound
+	public AudioController audioController;
+
+	void Start ()
+	{
+		FBLoginAnimator = GetComponent<Animator> ();
+	}
+
+	void Update ()
+	{
+	
+	}
+
+	public void FBPostLoginAnimationOn ()
+	{
+		FBLoginAnimator.SetBool ("FBPostLogin", true);
+	}
+
+	public void FBPostLoginAnimationOff ()
+	{
+		FBLoginAnimator.SetBool ("FBPostLogin", false);
+	}
+
+	public void FBLoginErrorAnimationOn ()
+	{
+		FBLoginAnimator.SetBool ("FBLoginError", true);
+	}
+
+	public void FBLoginErrorAnimationOff ()
+	{
+		FBLoginAnimator.SetBool ("FBLoginError", false);
+	}
+
+	public void OnFBLogin ()
+	{
+		fbLoginGameobject = GameObject.Find ("PLPlayer_img");
+		fbLoginGameobject.GetComponent<Image> ().sprite = _FBStateManager.myPic;
+		playerInfo.SetPlayerImage (_FBStateManager.myPic);
+		fbLoginGameobject = GameObject.Find ("PLPlayerName_txt");
+		fbLoginGameobject.GetComponent<Text> ().text = _FBStateManager.firstName + " " + _FBStateManager.lastName;
+		playerInfo.SetPlayerName (_FBStateManager.firstName + " " + _FBStateManager.lastName);
+		fbLoginGameobject = GameObject.Find ("PLCoin_ver");
+		fbLoginGameobject.GetComponent<Text> ().text = "160";
+		playerInfo.SetPlayerCoin ("160");
+
+		// Animation
+		FBPostLoginAnimationOn ();
+	}
+
+	public void OnFBError ()
+	{
+		FBLoginErrorAnimationOn ();
+	}
+
+	public void PlayButtonClicked ()
+	{
+		audioController.PlayClickSound ();
+		_masterScript.currentLevel = 1;
+		Application.LoadLevel (1);
+	}
+}

@@ -1,0 +1,130 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Top : MonoBehaviour {
+
+    GameObject TopGameobjcet;
+    public _playerInfo playerInfo;
+    public Sprite[] TopSprite = new Sprite[3];
+
+    Color temp0;
+    Color temp1;
+
+    public static bool gameInfo = false;
+    // Use this for initialization
+	void Start () {
+        TopGameobjcet = GameObject.Find("TopCall_txt");
+        temp0 = TopGameobjcet.GetComponent<Text>().color;
+        temp1 = TopGameobjcet.GetComponent<Text>().color;
+        temp0.a = 0f;
+
+        GameInfo();
+
+        GetProfileImage();
+        GetProfileName();
+        GetProfileCoin();
+	}
+
+    public void Profile()
+    {
+    }
+
+    public void GetProfileImage()
+    {
+        TopGameobjcet = GameObject.Find("MyFace_img");
+        TopGameobjcet.GetComponent<Image>().sprite = playerInfo.GetPlayerImage();
+    }
+
+    public void GetProfileName()
+    {
+        TopGameobjcet = GameObject.Find("MyName_txt");
+        TopGameobjcet.GetComponent<Text>().text = playerInfo.GetPlayerName();
+    }
+
+    public void GetProfileCoin()
+    {
+        TopGameobjcet = GameObject.Find("Coin_ver");
+        TopGameobjcet.GetComponent<Text>().text = playerInfo.GetPlayerCoin();
+    }
+
+    public void GetProfileTrophy()
+    {
+        TopGameobjcet = GameObject.Find("LBPosition_img");
+        TopGameobjcet.GetComponent<Image>().sprite = playerInfo.GetTrophySprite(int.Parse(playerInfo.GetPlayerTrophy()));
+    }
+
+    public void GameInfo()
+    {
+        if (_masterScript.currentLevel != 2)
+        {
+            TopGameobjcet = GameObject.Find("GameInfo_pnl");
+            TopGameobjcet.GetComponent<Image>().sprite = TopSprite[0];
+
+            //1.
+            TopGameobjcet = GameObject.Find("TopCall_txt");
+            TopGameobjcet.GetComponent<Text>().color = temp0;
+
+            //2.
+            TopGameobjcet = GameObject.Find("TopCaller_var");
+            TopGameobjcet.GetComponent<Text>().color = temp0;
+
+            //3.
+            TopGameobjcet = GameObject.Find("OuerPoint_txt");
+            TopGameobjcet.GetComponent<Text>().color = temp0;
+
+            //4.
+            TopGameobjcet = GameObject.Find("OuerPoint_ver");
+            TopGameobjcet.GetComponent<Text>().color = temp0;
+
+            //5.
+            TopGameobjcet = GameObject.Find("TheirPoint_txt");
+            TopGameobjcet.GetComponent<Text>().color = temp0;
+
+            //6.
+            TopGameobjcet = GameObject.Find("TheirPoint_ver");
+            TopGameobjcet.GetComponent<Text>().color = temp0;
+
+            //7.
+            TopGameobjcet = GameObject.Find("CurrentScene_txt");
+            TopGameobjcet.GetComponent<Text>().color = temp1;
+        }
+        else
+        {
+            TopGameobjcet = GameObject.Find("GameInfo_pnl");
+            TopGameobjcet.GetComponent<Image>().sprite = TopSprite[1];
+
+            //1.
+            TopGameobjcet = GameObject.Find("TopCall_txt");
+            TopGameobjcet.GetComponent<Text>().color = temp1;
+
+            //2.
+            TopGameobjcet = GameObject.Find("TopCaller_var");
+            TopGameobjcet.GetComponent<Text>().color = temp1;
+
+            //3.
+            TopGameobjcet = GameObject.Find("OuerPoint_txt");
+            TopGameobjcet.GetComponent<Text>().color = temp1;
+
+            //4.
+            TopGameobjcet = GameObject.Find("OuerPoint_ver");
+            TopGameobjcet.GetComponent<Text>().color = temp1;
+
+            //5.
+            TopGameobjcet = GameObject.Find("TheirPoint_txt");
+            TopGameobjcet.GetComponent<Text>().color = temp1;
+
+            //6.
+            TopGameobjcet = GameObject.Find("TheirPoint_ver");
+            TopGameobjcet.GetComponent<Text>().color = temp1;
+
+            //7.
+            TopGameobjcet = GameObject.Find("CurrentScene_txt");
+            TopGameobjcet.GetComponent<Text>().color = temp0;
+        }
+    }
+
+    public void Add()
+    {
+    }
+    
+}
