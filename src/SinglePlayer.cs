@@ -11,7 +11,7 @@ public class SinglePlayer : MonoBehaviour {
 
 	private GameObject singlePlayerGameobject;
 	public AudioController audioController;
-	public _singlePlayerController singlePlayerController;
+	public _multiplayerController singlePlayerController;
 	public Shuffling shuffling;
 	public PlayerTurn playerTurn;
 	public GiveCard giveCard;

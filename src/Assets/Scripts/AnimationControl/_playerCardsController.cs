@@ -322,4 +322,12 @@ public class _playerCardsController : MonoBehaviour
             PlayerCardsAnimator.SetBool("CardToPlay8", false);
 
     }
+
+    public void CardsInHandAnimation(int cardsInHand)
+    {
+        for (int i = 0; i < 9; i++)
+        {
+            PlayerCardsAnimator.SetBool("CardsInHand" + i.ToString(), i == cardsInHand);
+        }
+    }
 }
