@@ -16,7 +16,13 @@ public class FBLogin : MonoBehaviour
 
 	void Update ()
 	{
-	
+		if (_FBStateManager.loginState == "ok") {
+			_FBStateManager.loginState = null;
+			OnFBLogin ();
+		} else if (_FBStateManager.loginState == "Login Failed..") {
+			_FBStateManager.loginState = null;
+			OnFBError ();
+		}
 	}
 
 	public void FBPostLoginAnimationOn ()

@@ -1,0 +1,14 @@
+// Starts the web server stand-in: dotnet run --project stubs/server -- [PORT] (8029 by default).
+using System;
+using System.Threading;
+
+public static class Program
+{
+    public static void Main(string[] args)
+    {
+        int port = args.Length > 0 ? int.Parse(args[0]) : 8029;
+        StandInServer.Start(port);
+        Console.WriteLine("Server stand-in listening on http://127.0.0.1:" + port + "/");
+        Thread.Sleep(Timeout.Infinite);
+    }
+}
