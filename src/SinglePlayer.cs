@@ -733,6 +733,7 @@ public class SinglePlayer : MonoBehaviour {
 				player2Pass = false;
 				player3Pass = false;
 			} else if (callOwner == 2) {
+				BidManager.ownerTrumpCard = playersCardDeck.getPlayerTrump (callOwner);
 				currentCall = 16;
 				previousCaller = 5;
 				allPass = 0;
@@ -1101,6 +1102,10 @@ public class SinglePlayer : MonoBehaviour {
 		if (endSequence == 8) {
 			EndSet ();
 		} else if (turnOfPlayer == 0) {
+			if (endSequence == 7 && PlayersCardDeck.seventhCard != 0) {
+				singlePlayerController.ShowTrump (BidManager.ownerTrumpCard);
+				SeeTrump ();
+			}
 			bool hasCardofPlayType = false;
 
 			for (int i = 0; i < 8; i++) {
@@ -1870,7 +1875,7 @@ public class SinglePlayer : MonoBehaviour {
 
 
 		// checks to end the round by endSequence's number.
-		if (endSequence == 8) {
+		if (endSequence == 8 && !singlePlayEnd) {
 			singleWin = true;
 			PlayerTurn.globalTurn = 0;
 			SingleEndSet ();

@@ -232,6 +232,7 @@ public class BidSetting : MonoBehaviour
 	{
 		for(int i = 0; i < 4; i ++) //Intialise bidCheckDeck
 			bidCheckDeck[i] = playerDecks[i] % 8;
+		trumpCard = (playerDecks[3] - 1) / 8 + 1; //No same cards: the suit of the highest card
 		
 		if(highestCard1[0, 1] == 4) //4 same cards
 		{

@@ -770,7 +770,7 @@ public class PlayManager : MonoBehaviour
                             return highestCardIndex;
                         }
                     }
-                    else if (playTable[2, 1] <= trumpHighest && playTable[2, 1] > trumpLowest && trumpDeck[0, 1] < playTable[2, 1])
+                    else if (playTable[2, 1] <= trumpHighest && playTable[2, 1] > trumpLowest && trumpDeck.Length > 0 && trumpDeck[0, 1] < playTable[2, 1])
                     {
                         for (int i = 0; i < trumpCount; i++)
                         {
