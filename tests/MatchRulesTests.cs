@@ -1,0 +1,211 @@
+using EngineStandIn;
+using UnityEngine;
+using Xunit;
+
+// The rules the single-player match rests on, run on scene 2 of the start's table.
+public class MatchRulesTests
+{
+    public MatchRulesTests()
+    {
+        Scene.Load(2);
+    }
+
+    [Theory]
+    [InlineData(new[] { 1, 2, 3, 4 }, 23, 0)]      // four of a suit with its J
+    [InlineData(new[] { 1, 2, 9, 10 }, 18, 0)]     // two pairs, J and 9 in each
+    [InlineData(new[] { 1, 10, 19, 28 }, 0, 3)]    // no two of a suit: the highest card's suit
+    public void TheBidOfAHandAndItsTrump(int[] hand, int maxBid, int trump)
+    {
+        var bidManager = Scene.Get<BidManager>();
+        for (int i = 0; i < 4; i++)
+            PlayersCardDeck.playerCard[0, i] = hand[i];
+
+        bidManager.getDeck(0);
+        bidManager.getBidRange();
+
+        Assert.Equal(maxBid, bidManager.maxBid);
+        Assert.Equal(trump, bidManager.trump);
+    }
+
+    [Fact]
+    public void TheAllyWinningTheBidSetsTheAllysTrump()
+    {
+        var singlePlayer = Scene.Get<SinglePlayer>();
+        singlePlayer.Shuffle();
+        BidManager.ownerTrumpCard = 0;
+        PlayersCardDeck.playerBid[2, 1] = 3;
+        singlePlayer.callOwner = 2;
+        singlePlayer.currentCall = 20;
+
+        singlePlayer.EndCallSystem();
+
+        Assert.Equal(3, BidManager.ownerTrumpCard);
+        Assert.Equal(20, BidManager.ownerCall);
+    }
+
+    [Theory]
+    [InlineData(false, 1, 3, 0, 8)]   // the J of the suit led wins; an off-suit card does not
+    [InlineData(true, 1, 0, 8, 0)]    // once shown, the trump wins
+    [InlineData(true, 0, 3, 0, 8)]    // the trump led is followed
+    public void ATricksWinnerAndPoints(bool trumpShown, int trump, int winner, int ourPoints, int theirPoints)
+    {
+        var playManager = Scene.Get<PlayManager>();
+        BidManager.ownerTrumpCard = trump;
+        PlayManager.isTrumpShown = trumpShown;
+        PlayManager.totalPointPos = PlayManager.totalPointNeg = PlayManager.tempDeckIndexer = 0;
+        int[,] trick = { { 1, 3 }, { 2, 4 }, { 3, 1 }, { 0, 9 } };  // A, 10 and J of the first suit, then the J of the second
+        for (int i = 0; i < 4; i++)
+        {
+            PlayManager.playTable[i, 0] = trick[i, 0];
+            PlayManager.playTable[i, 1] = trick[i, 1];
+        }
+
+        Assert.Equal(winner, playManager.pointDistributor());
+        Assert.Equal(ourPoints, PlayManager.totalPointPos);
+        Assert.Equal(theirPoints, PlayManager.totalPointNeg);
+    }
+
+    [Fact]
+    public void TheLastToPlayWithNeitherTheSuitLedNorATrumpThrowsACard()
+    {
+        var playManager = Scene.Get<PlayManager>();
+        BidManager.ownerTrumpCard = 1;
+        int[,] trick = { { 2, 5 }, { 3, 3 }, { 0, 12 } };  // K and A of the first suit, then a trump
+        for (int i = 0; i < 3; i++)
+        {
+            PlayManager.playTable[i, 0] = trick[i, 0];
+            PlayManager.playTable[i, 1] = trick[i, 1];
+        }
+        for (int i = 0; i < 8; i++)
+            PlayersCardDeck.playerCard[1, i] = 17 + i;
+
+        Assert.InRange(playManager.forthPlaySequence(1), 0, 7);
+    }
+
+    [Fact]
+    public void TheSeventhCardComesBackForTheLastTrick()
+    {
+        var singlePlayer = Scene.Get<SinglePlayer>();
+        for (int i = 0; i < 8; i++)
+            PlayersCardDeck.playerCard[0, i] = 33;
+        PlayersCardDeck.playerCard[0, 0] = 1;   // the J of the first suit, to win the seventh trick
+        PlayersCardDeck.seventhCard = 9;        // set aside as the trump
+        BidManager.ownerTrumpCard = 1;
+        PlayManager.isTrumpShown = SinglePlayer.trumpShown = false;
+        int[,] trick = { { 1, 6 }, { 2, 7 }, { 3, 8 } };
+        for (int i = 0; i < 3; i++)
+        {
+            PlayManager.playTable[i, 0] = trick[i, 0];
+            PlayManager.playTable[i, 1] = trick[i, 1];
+        }
+        SinglePlayer.sequence = 3;
+        SinglePlayer.endSequence = 6;
+
+        singlePlayer.PlayersPlay(3);
+        Engine.Wait(2);
+
+        Assert.Equal(0, PlayersCardDeck.seventhCard);
+        Assert.Equal(9, PlayersCardDeck.playerCard[0, 0]);
+        Assert.True(PlayManager.isTrumpShown);
+    }
+
+    [Theory]
+    [InlineData(2, 20, 16)]   // the bidder's side holds K and Q of trump: the bid falls by 4
+    [InlineData(1, 20, 24)]   // the other side holds them: it rises by 4
+    [InlineData(2, 18, 16)]   // never below 16
+    public void AMarriageMovesTheBid(int trump, int bid, int moved)
+    {
+        var singlePlayer = Scene.Get<SinglePlayer>();
+        for (int seat = 0; seat < 4; seat++)
+            for (int i = 0; i < 8; i++)
+                PlayersCardDeck.playerCard[seat, i] = seat * 8 + i + 1;  // each seat holds a whole suit
+        PlayersCardDeck.seventhCard = 0;
+        BidManager.callOwner = singlePlayer.callOwner = 0;
+        BidManager.ownerCall = bid;
+        BidManager.ownerTrumpCard = trump;
+        PlayManager.isTrumpShown = true;
+        SinglePlayer.trumpShown = false;
+        SinglePlayer.turnOfPlayer = 1;
+        SinglePlayer.sequence = 0;
+
+        singlePlayer.SequenceManager();
+
+        Assert.Equal(moved, BidManager.ownerCall);
+    }
+
+    [Theory]
+    [InlineData(0, 16, 20, 0, false, false, 0, 1, 0)]    // our bid made
+    [InlineData(0, 20, 18, 10, false, false, 0, -1, 0)]  // our bid lost
+    [InlineData(2, 18, 18, 10, true, false, 0, 2, 0)]    // the ally's bid made, doubled
+    [InlineData(1, 18, 10, 18, false, true, 0, 0, 4)]    // theirs made, redoubled
+    [InlineData(3, 20, 12, 16, false, false, 2, 0, 1)]   // theirs lost: their point falls
+    public void ARoundIsScored(int owner, int bid, int ours, int theirs, bool doubled, bool redoubled, int theirBefore, int ourAfter, int theirAfter)
+    {
+        var singlePlayer = Scene.Get<SinglePlayer>();
+        PlayerPrefs.SetInt("TheirPoint", theirBefore);
+        BidManager.callOwner = owner;
+        BidManager.ownerCall = bid;
+        BidManager.setDouble = doubled;
+        BidManager.setRedouble = redoubled;
+        PlayManager.isTrumpShown = true;
+        PlayManager.totalPointPos = ours;
+        PlayManager.totalPointNeg = theirs;
+
+        singlePlayer.EndSet();
+
+        Assert.Equal(ourAfter, PlayerPrefs.GetInt("OurPoint"));
+        Assert.Equal(theirAfter, PlayerPrefs.GetInt("TheirPoint"));
+        Assert.True(Scene.Shown("Animator _popinfoController.RoundResult: True"));
+    }
+
+    [Fact]
+    public void ASetEndsAtSixAndIsWrittenToTheHistory()
+    {
+        PlayerPrefs.SetInt("OurPoint", 5);
+        BidManager.callOwner = 0;
+        BidManager.ownerCall = 16;
+        BidManager.setDouble = BidManager.setRedouble = false;
+        PlayManager.isTrumpShown = true;
+        PlayManager.totalPointPos = 28;
+
+        Scene.Get<SinglePlayer>().EndSet();
+
+        Assert.True(Scene.Shown("Text WinOrLose_txt: You Win!"));
+        Assert.Equal("Victory", PlayerPrefs.GetString("WinLose1"));
+        Assert.Equal(1, PlayerPrefs.GetInt("GameCount"));
+    }
+
+    [Fact]
+    public void ARoundWhoseTrumpWasNeverShownIsNotScored()
+    {
+        PlayManager.isTrumpShown = false;
+
+        Scene.Get<SinglePlayer>().EndSet();
+
+        Assert.True(Scene.Shown("Animator _popinfoController.TrumpNotSeen: True"));
+        Assert.Equal(0, PlayerPrefs.GetInt("OurPoint"));
+    }
+
+    [Fact]
+    public void ASingleHandLostAtTheLastTrickIsLost()
+    {
+        var singlePlayer = Scene.Get<SinglePlayer>();
+        for (int seat = 0; seat < 4; seat++)
+            for (int i = 0; i < 8; i++)
+                PlayersCardDeck.playerCard[seat, i] = 33;
+        PlayersCardDeck.playerCard[0, 0] = 8;   // the 7 of the first suit
+        PlayersCardDeck.playerCard[1, 0] = 1;   // its J
+        PlayersCardDeck.playerCard[3, 0] = 17;
+        SinglePlayer.endSequence = 7;
+        SinglePlayer.sequence = 0;
+        SinglePlayer.turnOfPlayer = 0;
+        SinglePlayer.singleWin = SinglePlayer.singlePlayEnd = false;
+        PlayerPrefs.SetInt("OurPoint", 0);
+
+        singlePlayer.SinglePlayersPlay(3);
+        Engine.Wait(10);
+
+        Assert.True(Scene.Shown("Text SingleHandVer_txt: You Lose"));
+        Assert.Equal(-3, PlayerPrefs.GetInt("OurPoint"));
+    }
+}
