@@ -11,15 +11,18 @@ using System.Net.Sockets;
 
 public static class Start
 {
-    static readonly Lazy<string> server = new Lazy<string>(() =>
+    static readonly Lazy<string> server = new Lazy<string>(() => NewServer(out _));
+
+    // A server stand-in of its own, on a free port.
+    public static string NewServer(out StandInServer standIn)
     {
         var probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
         int port = ((IPEndPoint)probe.LocalEndpoint).Port;
         probe.Stop();
-        StandInServer.Start(port);
+        standIn = StandInServer.Start(port);
         return "http://127.0.0.1:" + port + "/game29/api";
-    });
+    }
 
     // The server stand-in, started once on a free port.
     public static string Server => server.Value;

@@ -118,6 +118,8 @@ public class Table : IDisposable
             cardsOnTable = 0;
             myTurn = name == "RoundWinner0";
         }
+        else if (on && component == "_playersController" && name == "PlayerPlaying")
+            myTurn = true;
         else if (on && component == "_playerCardsController" && name.StartsWith("CardsInHand"))
             hand = name[^1] - '0';
     }

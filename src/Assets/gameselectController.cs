@@ -167,6 +167,7 @@ public class _gameselectController : MonoBehaviour {
 			PlayerPrefs.SetString ("OpponentRight", "O. Right");
 
 			_ingameController.levelOrganization = true;
+			_ingameController.playType = gameType;
 
 			_masterScript.currentLevel = 2;
 

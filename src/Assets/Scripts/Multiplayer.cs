@@ -113,17 +113,17 @@ public class Multiplayer : MonoBehaviour {
 						time = 0;
 						GiveLastFourCards ();	
 						break;
-					case "singlePlayer":
+					case "singlePlay":
 						playerPlaying = false;
 						multiplayerController.PlayersAllAnimationOff();
 						time = 0;
 						StartGamePlay ();
 						break;
-					case "playersplay":
+					case "PlayersPlay":
 						playerPlaying = false;
 						multiplayerController.PlayersAllAnimationOff();
 						time = 0;
-						PlayersPlay (5);
+						PlayersPlay (3);
 						break;
 					case "PlayersPlaySingle":
 						playerPlaying = false;
@@ -933,6 +933,7 @@ public class Multiplayer : MonoBehaviour {
 				player3Pass = false;
 			}
 			else if(callOwner == 2) {
+				BidManager.ownerTrumpCard = playersCardDeck.getPlayerTrump (callOwner);
 				currentCall = 16;
 				previousCaller = 5;
 				allPass = 0;
@@ -1340,6 +1341,10 @@ public class Multiplayer : MonoBehaviour {
 		}
 		else {	
 			if(turnOfPlayer == 0) {
+				if(endSequence == 7 && PlayersCardDeck.seventhCard != 0) {
+					multiplayerController.ShowTrump(BidManager.ownerTrumpCard);
+					SeeTrump();
+				}
 				bool hasCardofPlayType = false;
 				for(int i = 0; i < 8; i++) {
 					if((PlayersCardDeck.playerCard[0,i]-1)/8 == (PlayManager.playTable[0,1]-1)/8) {
@@ -2172,7 +2177,7 @@ public class Multiplayer : MonoBehaviour {
 				turnOfPlayer = 3;
 			}
 		}
-		if(endSequence == 8) {
+		if(endSequence == 8 && singlePlayEnd == false) {
 			singleWin = true;
 			PlayerTurn.globalTurn = 0;
 			//Single Hand Calculation

@@ -35,8 +35,16 @@ public class PopInfo : MonoBehaviour
 
         AllPassOff();
 
-        SinglePlayer.firstShuffle = true;
-        singlePlayer.StartNextRound();
+        if (_ingameController.playType == "Multiplayer")
+        {
+            Multiplayer.firstShuffle = true;
+            multiplayer.StartNextRound();
+        }
+        else
+        {
+            SinglePlayer.firstShuffle = true;
+            singlePlayer.StartNextRound();
+        }
     }
 
     public void SetBidOn()
@@ -260,8 +268,16 @@ public class PopInfo : MonoBehaviour
         audioController.PlayClickSound();
         NoTrumpOff();
 
-        SinglePlayer.firstShuffle = true;
+        if (_ingameController.playType == "Multiplayer")
+        {
+            Multiplayer.firstShuffle = true;
+            multiplayer.StartNextRound();
+        }
+        else
+        {
+            SinglePlayer.firstShuffle = true;
             singlePlayer.StartNextRound();
+        }
     }
 
     public void OppHasNoTrumpOn()
@@ -279,8 +295,16 @@ public class PopInfo : MonoBehaviour
         audioController.PlayClickSound();
         OppHasNoTrumpOff();
 
-        SinglePlayer.firstShuffle = true;
+        if (_ingameController.playType == "Multiplayer")
+        {
+            Multiplayer.firstShuffle = true;
+            multiplayer.StartNextRound();
+        }
+        else
+        {
+            SinglePlayer.firstShuffle = true;
             singlePlayer.StartNextRound();
+        }
     }
 
     public void RedoubleOn(string topBid, string topBidder, string doubleCaller)
@@ -369,7 +393,10 @@ public class PopInfo : MonoBehaviour
     public void HideSeventhCard()
     {
         popinfoController.SeventhCardAnimationOff();
-        singlePlayer.SeventhCardDone();
+        if (_ingameController.playType == "Multiplayer")
+            multiplayer.SeventhCardDone();
+        else
+            singlePlayer.SeventhCardDone();
     }
 
     public void SinglePlayOn()
