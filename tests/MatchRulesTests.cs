@@ -53,12 +53,7 @@ public class MatchRulesTests
         BidManager.ownerTrumpCard = trump;
         PlayManager.isTrumpShown = trumpShown;
         PlayManager.totalPointPos = PlayManager.totalPointNeg = PlayManager.tempDeckIndexer = 0;
-        int[,] trick = { { 1, 3 }, { 2, 4 }, { 3, 1 }, { 0, 9 } };  // A, 10 and J of the first suit, then the J of the second
-        for (int i = 0; i < 4; i++)
-        {
-            PlayManager.playTable[i, 0] = trick[i, 0];
-            PlayManager.playTable[i, 1] = trick[i, 1];
-        }
+        Scene.Trick((1, 3), (2, 4), (3, 1), (0, 9));  // A, 10 and J of the first suit, then the J of the second
 
         Assert.Equal(winner, playManager.pointDistributor());
         Assert.Equal(ourPoints, PlayManager.totalPointPos);
@@ -70,14 +65,8 @@ public class MatchRulesTests
     {
         var playManager = Scene.Get<PlayManager>();
         BidManager.ownerTrumpCard = 1;
-        int[,] trick = { { 2, 5 }, { 3, 3 }, { 0, 12 } };  // K and A of the first suit, then a trump
-        for (int i = 0; i < 3; i++)
-        {
-            PlayManager.playTable[i, 0] = trick[i, 0];
-            PlayManager.playTable[i, 1] = trick[i, 1];
-        }
-        for (int i = 0; i < 8; i++)
-            PlayersCardDeck.playerCard[1, i] = 17 + i;
+        Scene.Trick((2, 5), (3, 3), (0, 12));  // K and A of the first suit, then a trump
+        Scene.Hands((1, 17), (1, 18), (1, 19), (1, 20), (1, 21), (1, 22), (1, 23), (1, 24));
 
         Assert.InRange(playManager.forthPlaySequence(1), 0, 7);
     }
@@ -86,18 +75,11 @@ public class MatchRulesTests
     public void TheSeventhCardComesBackForTheLastTrick()
     {
         var singlePlayer = Scene.Get<SinglePlayer>();
-        for (int i = 0; i < 8; i++)
-            PlayersCardDeck.playerCard[0, i] = 33;
-        PlayersCardDeck.playerCard[0, 0] = 1;   // the J of the first suit, to win the seventh trick
-        PlayersCardDeck.seventhCard = 9;        // set aside as the trump
+        Scene.Hands((0, 1));                 // the J of the first suit, to win the seventh trick
+        Scene.Trick((1, 6), (2, 7), (3, 8));
+        PlayersCardDeck.seventhCard = 9;     // set aside as the trump
         BidManager.ownerTrumpCard = 1;
         PlayManager.isTrumpShown = SinglePlayer.trumpShown = false;
-        int[,] trick = { { 1, 6 }, { 2, 7 }, { 3, 8 } };
-        for (int i = 0; i < 3; i++)
-        {
-            PlayManager.playTable[i, 0] = trick[i, 0];
-            PlayManager.playTable[i, 1] = trick[i, 1];
-        }
         SinglePlayer.sequence = 3;
         SinglePlayer.endSequence = 6;
 
@@ -190,12 +172,7 @@ public class MatchRulesTests
     public void ASingleHandLostAtTheLastTrickIsLost()
     {
         var singlePlayer = Scene.Get<SinglePlayer>();
-        for (int seat = 0; seat < 4; seat++)
-            for (int i = 0; i < 8; i++)
-                PlayersCardDeck.playerCard[seat, i] = 33;
-        PlayersCardDeck.playerCard[0, 0] = 8;   // the 7 of the first suit
-        PlayersCardDeck.playerCard[1, 0] = 1;   // its J
-        PlayersCardDeck.playerCard[3, 0] = 17;
+        Scene.Hands((0, 8), (1, 1), (3, 17));  // the 7 of the first suit, its J, a card of the third
         SinglePlayer.endSequence = 7;
         SinglePlayer.sequence = 0;
         SinglePlayer.turnOfPlayer = 0;

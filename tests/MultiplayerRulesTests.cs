@@ -58,10 +58,7 @@ public class MultiplayerRulesTests
     [Fact]
     public void AfterThirtyIdleSecondsACardOfTheHandIsPlayed()
     {
-        for (int i = 0; i < 8; i++)
-            PlayersCardDeck.playerCard[0, i] = 33;
-        PlayersCardDeck.playerCard[0, 0] = 5;
-        PlayersCardDeck.playerCard[0, 1] = 6;
+        Scene.Hands((0, 5), (0, 6));
         PlayersCardDeck.seventhCard = 0;
         Multiplayer.sequence = 0;
 
@@ -89,18 +86,11 @@ public class MultiplayerRulesTests
     [Fact]
     public void TheSeventhCardComesBackForTheLastTrick()
     {
-        for (int i = 0; i < 8; i++)
-            PlayersCardDeck.playerCard[0, i] = 33;
-        PlayersCardDeck.playerCard[0, 0] = 1;
+        Scene.Hands((0, 1));
+        Scene.Trick((1, 6), (2, 7), (3, 8));
         PlayersCardDeck.seventhCard = 9;
         BidManager.ownerTrumpCard = 1;
         PlayManager.isTrumpShown = Multiplayer.trumpShown = false;
-        int[,] trick = { { 1, 6 }, { 2, 7 }, { 3, 8 } };
-        for (int i = 0; i < 3; i++)
-        {
-            PlayManager.playTable[i, 0] = trick[i, 0];
-            PlayManager.playTable[i, 1] = trick[i, 1];
-        }
         Multiplayer.sequence = 3;
         Multiplayer.endSequence = 6;
 
@@ -114,12 +104,7 @@ public class MultiplayerRulesTests
     [Fact]
     public void ASingleHandLostAtTheLastTrickIsLost()
     {
-        for (int seat = 0; seat < 4; seat++)
-            for (int i = 0; i < 8; i++)
-                PlayersCardDeck.playerCard[seat, i] = 33;
-        PlayersCardDeck.playerCard[0, 0] = 8;
-        PlayersCardDeck.playerCard[1, 0] = 1;
-        PlayersCardDeck.playerCard[3, 0] = 17;
+        Scene.Hands((0, 8), (1, 1), (3, 17));
         Multiplayer.endSequence = 7;
         Multiplayer.sequence = 0;
         Multiplayer.turnOfPlayer = 0;

@@ -35,6 +35,12 @@ public class PopInfo : MonoBehaviour
 
         AllPassOff();
 
+        DealAgain();
+    }
+
+    // A new deal from a fresh deck, in the match being played
+    void DealAgain()
+    {
         if (_ingameController.playType == "Multiplayer")
         {
             Multiplayer.firstShuffle = true;
@@ -268,16 +274,7 @@ public class PopInfo : MonoBehaviour
         audioController.PlayClickSound();
         NoTrumpOff();
 
-        if (_ingameController.playType == "Multiplayer")
-        {
-            Multiplayer.firstShuffle = true;
-            multiplayer.StartNextRound();
-        }
-        else
-        {
-            SinglePlayer.firstShuffle = true;
-            singlePlayer.StartNextRound();
-        }
+        DealAgain();
     }
 
     public void OppHasNoTrumpOn()
@@ -295,16 +292,7 @@ public class PopInfo : MonoBehaviour
         audioController.PlayClickSound();
         OppHasNoTrumpOff();
 
-        if (_ingameController.playType == "Multiplayer")
-        {
-            Multiplayer.firstShuffle = true;
-            multiplayer.StartNextRound();
-        }
-        else
-        {
-            SinglePlayer.firstShuffle = true;
-            singlePlayer.StartNextRound();
-        }
+        DealAgain();
     }
 
     public void RedoubleOn(string topBid, string topBidder, string doubleCaller)
