@@ -30,17 +30,23 @@ public static class Start
     // An address where no server answers.
     public const string NoServer = "http://127.0.0.1:9/game29/api";
 
-    public static List<string> Run(string commands, string prefs = null, int seed = 1, string server = null)
+    // The start in a process of its own, with its settings.
+    public static Process Launch(string server, string prefs, int seed)
     {
         var info = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Play.dll"))
         {
             RedirectStandardInput = true,
             RedirectStandardOutput = true,
         };
-        info.Environment["GAME29_SERVER"] = server ?? Server;
+        info.Environment["GAME29_SERVER"] = server;
         info.Environment["GAME29_PREFS"] = prefs ?? NewPrefs();
         info.Environment["GAME29_SEED"] = seed.ToString();
-        using var process = Process.Start(info);
+        return Process.Start(info);
+    }
+
+    public static List<string> Run(string commands, string prefs = null, int seed = 1, string server = null)
+    {
+        using var process = Launch(server ?? Server, prefs, seed);
         process.StandardInput.Write(commands.Replace("; ", "\n") + "\nquit\n");
         process.StandardInput.Close();
         var lines = process.StandardOutput.ReadToEnd().Split('\n', StringSplitOptions.RemoveEmptyEntries).Select(l => l.TrimEnd('\r')).ToList();

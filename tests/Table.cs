@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 
@@ -36,15 +35,7 @@ public class Table : IDisposable
 
     public Table(int seed, string prefs = null, string server = null)
     {
-        var info = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Play.dll"))
-        {
-            RedirectStandardInput = true,
-            RedirectStandardOutput = true,
-        };
-        info.Environment["GAME29_SERVER"] = server ?? Start.NoServer;
-        info.Environment["GAME29_PREFS"] = prefs ?? Start.NewPrefs();
-        info.Environment["GAME29_SEED"] = seed.ToString();
-        process = Process.Start(info);
+        process = Start.Launch(server ?? Start.NoServer, prefs, seed);
         Read("Scene 0 loaded");
     }
 
