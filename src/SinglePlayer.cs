@@ -1763,6 +1763,7 @@ public class SinglePlayer : MonoBehaviour {
 		singlePlayerGameobject = GameObject.Find( "FinalTrophy_txt" );
 		singlePlayerGameobject.GetComponent<Text>().text = "0"; 
 
+		_masterScript.currentLevel = 1;
 		Application.LoadLevel (1);
 	}
 

@@ -120,17 +120,19 @@ public class AccountTests
     [Fact]
     public void TheDailyBonusIsRedeemedOnceAndTheShareBonusAndMessageShow()
     {
-        string prefs = Start.NewPrefs();
-        Start.Run(Start.SignUp("Bo", "Nus", Start.NewEmail()), prefs);
+        string prefs = Start.NewPrefs(), email = Start.NewEmail();
+        Start.Run(Start.SignUp("Bo", "Nus", email), prefs);
 
-        var lines = Start.Run("FBLogin.PlayButtonClicked; Add.DailyBonusOn; Add.DailyBonusRedeem; Add.ShareAnimationOn; Add.ShareBonusOk; wait 4; Add.MessageAnimationOn", prefs);
-        var again = Start.Run("FBLogin.PlayButtonClicked; Add.DailyBonusOn", prefs);
+        var lines = Start.Run("FBLogin.PlayButtonClicked; Add.DailyBonusOn; Add.DailyBonusRedeem; Add.ShareAnimationOn; Add.ShareBonusOk; wait 4; Add.MessageAnimationOn; " +
+            "Menu.SignOutPreGame; wait 1", prefs);
+        var again = Start.Run(Start.LogIn(email, "secret1") + "; FBLogin.PlayButtonClicked; Add.DailyBonusOn", prefs);
 
         Assert.Contains("Text Message_txt: Welcome to 29, Bo! Your daily bonus of 170 coins waits in the lobby.", lines);
         Assert.Contains("Text Coin_ver: 520", lines.After("Add.DailyBonusRedeem"));
         Assert.Contains("Text Share_txt: Share the game with your facebook friends and get 170 bonus coin.", lines.After("Add.ShareAnimationOn"));
         Assert.Contains("Text Coin_ver: 690", lines.After("wait 4"));
         Assert.Contains("Animator Add.Message: True", lines.After("Add.MessageAnimationOn"));
+        Assert.DoesNotContain("Text PLPlayerName_txt: Local Player", lines.After("Menu.SignOutPreGame"));
         Assert.Contains("Text Coin_ver: 690", again);
         Assert.Contains("Text DailyBonus_txt: Bonus for today has been redeemed.", again.After("Add.DailyBonusOn"));
     }

@@ -1,3 +1,4 @@
+using System.Linq;
 using EngineStandIn;
 using UnityEngine;
 using Xunit;
@@ -89,6 +90,20 @@ public class MatchRulesTests
         Assert.Equal(0, PlayersCardDeck.seventhCard);
         Assert.Equal(9, PlayersCardDeck.playerCard[0, 0]);
         Assert.True(PlayManager.isTrumpShown);
+    }
+
+    [Fact]
+    public void ANewDealStartsWithNoSeventhCardSetAside()
+    {
+        var singlePlayer = Scene.Get<SinglePlayer>();
+        PlayersCardDeck.seventhCard = 9;     // set aside in a deal that ended before the trump was shown
+        SinglePlayer.firstShuffle = true;
+
+        singlePlayer.Shuffle();
+        Scene.Hands((0, 1), (0, 2), (0, 3), (0, 4), (0, 5), (0, 6), (0, 7));
+        singlePlayer.SeeTrump();
+
+        Assert.Equal(7, Enumerable.Range(0, 8).Count(i => PlayersCardDeck.playerCard[0, i] < 33));
     }
 
     [Theory]

@@ -21,6 +21,7 @@ public class MatchTests
             Assert.Contains("Animator _popinfoController.RoundResult: True", lines);
             Assert.Contains(lines, l => l.StartsWith("Text OuerPoint_ver: ") && l != "Text OuerPoint_ver: 0");
             Assert.Equal("Scene 1 loaded", lines.Last(l => l.StartsWith("Scene")));
+            Assert.Contains("Image GameInfo_pnl: TopSprite[0]", lines.SkipWhile(l => !l.StartsWith("Text WinOrLose_txt: ")));
             Assert.DoesNotContain(lines, l => l.StartsWith("Exception"));
         }
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using EngineStandIn;
 using UnityEngine;
 using Xunit;
@@ -67,6 +68,15 @@ public class MultiplayerRulesTests
 
         Assert.Equal(0, PlayManager.playTable[0, 0]);
         Assert.InRange(PlayManager.playTable[0, 1], 5, 6);
+    }
+
+    [Fact]
+    public void APopUpLeftForThirtySecondsIsClosed()
+    {
+        multiplayer.SeventhCardDone();
+        Engine.Wait(31);
+
+        Assert.Equal("Animator _popinfoController.SinglePlay: False", Engine.Lines.Last(l => l.StartsWith("Animator _popinfoController.SinglePlay: ")));
     }
 
     [Fact]

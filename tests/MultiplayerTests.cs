@@ -60,6 +60,7 @@ public class MultiplayerTests
         var coins = lines.Last(l => l.StartsWith("Text FinalCoin_txt: ")).Split(": ")[1];
         Assert.Equal("Text Coin_ver: " + (200 + int.Parse(coins)), lines.Last(l => l.StartsWith("Text Coin_ver: ")));
         Assert.Equal("Scene 1 loaded", lines.Last(l => l.StartsWith("Scene")));
+        Assert.Contains("Image GameInfo_pnl: TopSprite[0]", lines.SkipWhile(l => !l.StartsWith("Text WinOrLose_txt: ")));
         Assert.DoesNotContain(lines, l => l.StartsWith("Exception"));
     }
 

@@ -14,6 +14,7 @@ public static class Scene
         Engine.Output = TextWriter.Null;
         Engine.Scenes = Scenes.Level;
         _masterScript.currentLevel = 0;
+        _playerInfo.masterLink = Start.NoServer;
         Engine.LoadLevel(level);
     }
 

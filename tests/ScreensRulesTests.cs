@@ -30,6 +30,7 @@ public class ScreensRulesTests
     [Theory]
     [InlineData(0, 1, 350, "50", "1", "Congratulation")]      // 300 coins
     [InlineData(3, 4, 2000, "1000", "4", "Congratulation")]   // 1500 coins, 500 back as a reward
+    [InlineData(4, 5, 2000, "0", "5", "Congratulation")]      // 2000 coins, the price it shows
     [InlineData(0, 2, 1000, "1000", "0", "PreviousOne")]      // out of order
     [InlineData(0, 1, 299, "299", "0", "GetCoin")]            // too few coins
     public void AnAchievementIsUnlockedInOrderForItsPrice(int achieved, int achievement, int coins, string coinsAfter, string achievedAfter, string shown)
@@ -49,6 +50,7 @@ public class ScreensRulesTests
     }
 
     [Theory]
+    [InlineData(-15, "Unranked", " ", "TrophySprite[0]")]   // a first set lost
     [InlineData(99, "Unranked", " ", "TrophySprite[0]")]
     [InlineData(100, "Bronze", "V", "TrophySprite[0]")]
     [InlineData(599, "Bronze", "I", "TrophySprite[0]")]

@@ -7,8 +7,10 @@ public class ScreensTests
     [Fact]
     public void TheMenuAndSettingsSwitchMusicAndOpenEveryScreen()
     {
+        string prefs = Start.NewPrefs();
+        Start.Run(Start.SignUp("Meg", "Menu", Start.NewEmail()), prefs);
         var lines = Start.Run("FBLogin.PlayButtonClicked; Menu.ShowHideMenu; Menu.ShowHideSettigns; Menu.MusicButton; Menu.MusicButton; " +
-            "Menu.ShowInterface; Menu.ShowProfile; Menu.ShowAboutUs; Menu.ShowHelp; Menu.Home; Menu.SignOutPreGame", server: Start.NoServer);
+            "Menu.ShowInterface; Menu.ShowProfile; Menu.ShowAboutUs; Menu.ShowHelp; Menu.Home; Menu.SignOutPreGame", prefs);
 
         Assert.Contains("Animator _menuController.ShowMenu: True", lines.After("Menu.ShowHideMenu"));
         Assert.Contains("Animator _menuController.ShowSettings: True", lines.After("Menu.ShowHideSettigns"));
@@ -18,6 +20,16 @@ public class ScreensTests
         foreach (var (click, scene) in new[] { ("ShowInterface", 3), ("ShowProfile", 4), ("ShowAboutUs", 5), ("ShowHelp", 6), ("Home", 1), ("SignOutPreGame", 0) })
             Assert.Equal("Scene " + scene + " loaded", lines.After("Menu." + click).First(l => l.StartsWith("Scene")));
         Assert.Contains(lines.After("Menu.Home"), l => l.StartsWith("Ad destroyed"));
+        Assert.DoesNotContain("Animator _loginController.PostLogin: True", Start.Run("", prefs));
+    }
+
+    [Fact]
+    public void TheMusicSettingIsKeptForTheNextStart()
+    {
+        string prefs = Start.NewPrefs();
+        Start.Run("FBLogin.PlayButtonClicked; Menu.MusicButton", prefs, server: Start.NoServer);
+
+        Assert.Contains("Image Music_btn: MusicOn", Start.Run("FBLogin.PlayButtonClicked", prefs, server: Start.NoServer));
     }
 
     [Fact]
@@ -39,11 +51,12 @@ public class ScreensTests
     [Fact]
     public void TheProfileShowsAchievementsAndUnlocksTheNextForItsPrice()
     {
-        string prefs = Start.NewPrefs();
-        Start.Run(Start.SignUp("Ace", "Hunter", Start.NewEmail()), prefs);
+        string prefs = Start.NewPrefs(), email = Start.NewEmail();
+        Start.Run(Start.SignUp("Ace", "Hunter", email), prefs);
 
         var lines = Start.Run("FBLogin.PlayButtonClicked; Menu.ShowProfile; ProfileButtons.AchievementsButton; " +
             "Achievements.Achievement1; Achievements.UnlockAchievements; Menu.Home", prefs);
+        var kept = Start.Run(Start.LogIn(email, "secret1") + "; FBLogin.PlayButtonClicked; Menu.ShowProfile; Achievements.Achievement1");
 
         var shown = lines.After("ProfileButtons.AchievementsButton");
         Assert.Contains("Animator _profileController.Achievements: True", shown);
@@ -51,6 +64,8 @@ public class ScreensTests
         Assert.Contains("Text Unlock_txt: 300", lines.After("Achievements.Achievement1"));
         Assert.Contains("Animator Achievements.Congratulation: True", lines.After("Achievements.UnlockAchievements"));
         Assert.Contains("Text Coin_ver: 50", lines.After("Menu.Home"));
+        Assert.Contains("Text PLCoin_ver: 50", kept);
+        Assert.Contains("Text AchievementUnlockedName: 29 Beginner", kept.After("Achievements.Achievement1"));
     }
 
     [Fact]

@@ -20,7 +20,7 @@ public static class Start
         probe.Start();
         int port = ((IPEndPoint)probe.LocalEndpoint).Port;
         probe.Stop();
-        standIn = StandInServer.Start(port);
+        standIn = StandInServer.Start(port, Path.Combine(Path.GetTempPath(), "game29-accounts-" + Guid.NewGuid() + ".json"));
         return "http://127.0.0.1:" + port + "/game29/api";
     }
 

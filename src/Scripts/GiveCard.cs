@@ -17,6 +17,8 @@ public class GiveCard : MonoBehaviour
     {
         int globalTurn = playerTurn.getGlobalTurn();
         distIndex = 0;
+        // A new deal: no 7th card is set aside yet
+        PlayersCardDeck.seventhCard = 0;
         for (int i = 0; i < 4; i++)
         {
             for (int j = 0; j < 4; j++)

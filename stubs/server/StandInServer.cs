@@ -1,8 +1,9 @@
 // Stand-in for the game's web server (not the original PHP server): an HttpListener on 127.0.0.1 that
-// answers the addresses exactly as src/ builds them, with accounts kept in memory and made only by SignUp.
+// answers the addresses exactly as src/ builds them, with accounts made only by SignUp and kept in a JSON file.
 // Payments (bkashpay) are never confirmed: it answers unpaid, always.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
@@ -19,14 +20,18 @@ public class StandInServer
     }
 
     const int Bonus = 170;
-    readonly List<Account> accounts = new List<Account>();
+    static readonly JsonSerializerOptions FileOptions = new JsonSerializerOptions { IncludeFields = true };
+    List<Account> accounts = new List<Account>();
+    string file;
     readonly HttpListener listener = new HttpListener();
     Account lastCaller;
     int groups;
 
-    public static StandInServer Start(int port)
+    public static StandInServer Start(int port, string file)
     {
-        var server = new StandInServer();
+        var server = new StandInServer { file = file };
+        if (File.Exists(file))
+            server.accounts = JsonSerializer.Deserialize<List<Account>>(File.ReadAllText(file), FileOptions);
         server.listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
         server.listener.Start();
         Task.Run(server.Serve);
@@ -67,7 +72,7 @@ public class StandInServer
         var pay = Regex.Match(path, @"bkashpay/([^/]*)/([^/]*)/([^/]*)$");
         if (pay.Success)
             return new[] { "unpaid" };
-        var call = Regex.Match(path, @"\.php/(\w+)(?:/([^/]*))?$");
+        var call = Regex.Match(path, @"\.php/(\w+)(?:/([^/]*))?(?:/(\w+)/([^/]*))?$");
         if (!call.Success)
             return null;
         var account = ByKey(call.Groups[2].Value);
@@ -91,6 +96,7 @@ public class StandInServer
                     account.BonusDay = DateTime.Today;
                     AddBonus(account);
                 }
+                Save();
                 return Status("ok");
             case "sharingbonus" when account != null:
                 if (account.ShareDay != DateTime.Today)
@@ -98,6 +104,19 @@ public class StandInServer
                     account.ShareDay = DateTime.Today;
                     AddBonus(account);
                 }
+                Save();
+                return Status("ok");
+            // _playerInfo's SetNew…: a coin, achievement or trophy the game has changed
+            case "update" when account != null:
+                string value = call.Groups[4].Value;
+                switch (call.Groups[3].Value)
+                {
+                    case "coin": account.Coin = value; break;
+                    case "achievement": account.Achievement = value; break;
+                    case "trophy": account.Trophy = value; break;
+                    default: return Status("error", "Unknown field");
+                }
+                Save();
                 return Status("ok");
             default:
                 return Status("error", "Unknown key");
@@ -122,6 +141,7 @@ public class StandInServer
                     Coin = query["coin"], Achievement = query["achievement"], Trophy = query["trophy"],
                 };
                 accounts.Add(account);
+                Save();
                 return Status("ok", account.Key);
             case "Login":
                 account = accounts.FirstOrDefault(a => a.Email == email);
@@ -178,6 +198,8 @@ public class StandInServer
         lastCaller = account ?? lastCaller;
         return account;
     }
+
+    void Save() => File.WriteAllText(file, JsonSerializer.Serialize(accounts, FileOptions));
 
     static void AddBonus(Account account) => account.Coin = (int.Parse(account.Coin) + Bonus).ToString();
 

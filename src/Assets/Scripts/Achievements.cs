@@ -255,7 +255,7 @@ public class Achievements : MonoBehaviour {
 	public void Achievement5(){
 		if (Int32.Parse (playerInfo.GetPlayerAchievement ()) < 5) {
 			CurrentAchievement = 5;
-			CurrentReqCoin = 3500;
+			CurrentReqCoin = 2000;
 			AchievementObject = GameObject.Find ("AchievementLockedImage");
 			AchievementObject.GetComponent<Image> ().sprite = AchievementIcons [4];
 			AchievementObject = GameObject.Find ("AchievementLockedName");

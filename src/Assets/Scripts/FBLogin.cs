@@ -12,6 +12,8 @@ public class FBLogin : MonoBehaviour
 	void Start ()
 	{
 		FBLoginAnimator = GetComponent<Animator> ();
+		// Only a log-in started here counts: a state left by another scene (the lobby's share) does not
+		_FBStateManager.loginState = null;
 	}
 
 	void Update ()

@@ -21,6 +21,12 @@ public class Menu : MonoBehaviour
 	private bool checkMenu = false;
 	private bool checkSettings = false;
 
+	void Awake ()
+	{
+		// The saved setting (1 off, 0 on, as AudioController keeps it)
+		Music = PlayerPrefs.GetInt ("Music", 1) == 0;
+	}
+
 	void Start ()
 	{
 		if (!Music) {
@@ -101,6 +107,8 @@ public class Menu : MonoBehaviour
 
 	public void SignOutPreGame ()
 	{
+		PlayerPrefs.SetString ("PlayerAPIKey", "0");
+		PostLogin.loggedInCheck = false;
 		Application.LoadLevel (0);
 	}
 

@@ -103,6 +103,7 @@ public class Multiplayer : MonoBehaviour {
 						playerPlaying = false;
 						BidManager.setDouble = false;
 						multiplayerController.PlayersAllAnimationOff();
+						multiplayerController.SetDoubleOff();
 						time = 0;
 						GiveLastFourCards ();
 						break;
@@ -110,12 +111,14 @@ public class Multiplayer : MonoBehaviour {
 						playerPlaying = false;
 						BidManager.setRedouble = false;
 						multiplayerController.PlayersAllAnimationOff();
+						multiplayerController.SetRedoubleOff();
 						time = 0;
 						GiveLastFourCards ();	
 						break;
 					case "singlePlay":
 						playerPlaying = false;
 						multiplayerController.PlayersAllAnimationOff();
+						multiplayerController.SinglePlayOff();
 						time = 0;
 						StartGamePlay ();
 						break;
@@ -1957,7 +1960,7 @@ public class Multiplayer : MonoBehaviour {
 
 					int trophy = int.Parse(playerInfo.GetPlayerTrophy());
 					trophy = trophy + endTrophyInt;
-					playerInfo.SetPlayerTrophy(trophy.ToString());
+					playerInfo.SetNewPlayerTrophy(trophy.ToString());
 				}
 
 				playerInfo.ReleaseGroup ();
@@ -2000,7 +2003,7 @@ public class Multiplayer : MonoBehaviour {
 
 					int trophy = int.Parse(playerInfo.GetPlayerTrophy());
 					trophy = trophy + loseTrophy;
-					playerInfo.SetPlayerTrophy(trophy.ToString());
+					playerInfo.SetNewPlayerTrophy(trophy.ToString());
 				}
 
 				playerInfo.ReleaseGroup ();
@@ -2081,6 +2084,7 @@ public class Multiplayer : MonoBehaviour {
 		multiplayerGameobject = GameObject.Find("FinalTrophy_txt");
 		multiplayerGameobject.GetComponent<Text>().text = EndTrophy;
 
+		_masterScript.currentLevel = 1;
 		Application.LoadLevel (1);
 	}
 	

@@ -32,7 +32,7 @@ public class Ranking : MonoBehaviour {
 		RankGameobject.GetComponent<Image> ().sprite = PlayerInfo.GetTrophySprite (PlayerRank);
 		RankGameobject = GameObject.Find ("RankN_img");
 		RankGameobject.GetComponent<Image> ().sprite = PlayerInfo.GetTrophySprite (PlayerRank + 100);
-		if ((PlayerRank >= 0) && (PlayerRank < 100)) {
+		if (PlayerRank < 100) {
 			RankGameobject = GameObject.Find ("Devision_txt");
 			RankGameobject.GetComponent<Text> ().text = "Unranked";
 			RankGameobject.GetComponent<Text> ().color = bronzeColor;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using _Connector;
 
 public class _playerInfo : MonoBehaviour
 {
@@ -75,6 +76,7 @@ public class _playerInfo : MonoBehaviour
     public void SetNewPlayerCoin(string coin)
     {
         playerCoin = coin;
+        SendToServer("coin", coin);
     }
 
     public string GetPlayerAchievement()
@@ -90,6 +92,7 @@ public class _playerInfo : MonoBehaviour
     public void SetNewPlayerAchievement(string achievement)
     {
         playerAchievement = achievement;
+        SendToServer("achievement", achievement);
     }
 
     public string GetPlayerTrophy()
@@ -105,6 +108,16 @@ public class _playerInfo : MonoBehaviour
     public void SetNewPlayerTrophy(string trophy)
     {
         playerTrophy = trophy;
+        SendToServer("trophy", trophy);
+    }
+
+    // A value changed here is kept by the server for the player's key
+    private void SendToServer(string field, string value)
+    {
+        Client client = new Client();
+        client.uri = GetMasterLink() + ".php/update/" + GetApiKey() + "/" + field + "/" + value;
+        client.Encode();
+        client.Connection();
     }
 
     public string GetPlayerBonusFlag()

@@ -56,7 +56,11 @@ public class _multiplayerController : MonoBehaviour
 
     public void SetDouble(string topBid, string topBidder) => popInfo.DoubleOn(topBid, topBidder);
 
+    public void SetDoubleOff() => popInfo.DoubleOff();
+
     public void SetRedouble(string topBid, string topBidder, string doubleCaller) => popInfo.RedoubleOn(topBid, topBidder, doubleCaller);
+
+    public void SetRedoubleOff() => popInfo.RedoubleOff();
 
     public void ShowAllCards()
     {
@@ -83,6 +87,8 @@ public class _multiplayerController : MonoBehaviour
     public void CardsInHand0() => cardToPlay.CardsInHand(0);
 
     public void ShowSinglePlay() => popInfo.SinglePlayOn();
+
+    public void SinglePlayOff() => popInfo.SinglePlayOff();
 
     public void ShowSeventhCard() => popInfo.ShowSeventhCard();
 
