@@ -18,8 +18,7 @@ public class AccountTests
     [Fact]
     public void ASavedKeyLogsInAtTheNextStart()
     {
-        string prefs = Start.NewPrefs();
-        Start.Run(Start.SignUp("Kay", "Saved", Start.NewEmail()), prefs);
+        string prefs = Start.SignedUp("Kay", "Saved");
 
         var lines = Start.Run("", prefs);
 
@@ -120,8 +119,7 @@ public class AccountTests
     [Fact]
     public void TheDailyBonusIsRedeemedOnceAndTheShareBonusAndMessageShow()
     {
-        string prefs = Start.NewPrefs(), email = Start.NewEmail();
-        Start.Run(Start.SignUp("Bo", "Nus", email), prefs);
+        string email = Start.NewEmail(), prefs = Start.SignedUp("Bo", "Nus", email);
 
         var lines = Start.Run("FBLogin.PlayButtonClicked; Add.DailyBonusOn; Add.DailyBonusRedeem; Add.ShareAnimationOn; Add.ShareBonusOk; wait 4; Add.MessageAnimationOn; " +
             "Menu.SignOutPreGame; wait 1", prefs);

@@ -4,12 +4,7 @@ using Xunit;
 // Jobs 12 to 15 for multiplayer: the lobby's opponents, the match, leaving it, the connection error.
 public class MultiplayerTests
 {
-    static string SignedUp(string server = null)
-    {
-        string prefs = Start.NewPrefs();
-        Start.Run(Start.SignUp("Mia", "Multi", Start.NewEmail()), prefs, server: server);
-        return prefs;
-    }
+    static string SignedUp(string server = null) => Start.SignedUp("Mia", "Multi", server: server);
 
     static void ThreeOtherAccounts(string server = null)
     {

@@ -7,8 +7,7 @@ public class ScreensTests
     [Fact]
     public void TheMenuAndSettingsSwitchMusicAndOpenEveryScreen()
     {
-        string prefs = Start.NewPrefs();
-        Start.Run(Start.SignUp("Meg", "Menu", Start.NewEmail()), prefs);
+        string prefs = Start.SignedUp("Meg", "Menu");
         var lines = Start.Run("FBLogin.PlayButtonClicked; Menu.ShowHideMenu; Menu.ShowHideSettigns; Menu.MusicButton; Menu.MusicButton; " +
             "Menu.ShowInterface; Menu.ShowProfile; Menu.ShowAboutUs; Menu.ShowHelp; Menu.Home; Menu.SignOutPreGame", prefs);
 
@@ -35,8 +34,7 @@ public class ScreensTests
     [Fact]
     public void AnUnlockedCardDeckIsChosenAndShownInTheNextMatch()
     {
-        string prefs = Start.NewPrefs();
-        Start.Run(Start.SignUp("Ida", "Deck", Start.NewEmail()), prefs);
+        string prefs = Start.SignedUp("Ida", "Deck");
 
         var lines = Start.Run("FBLogin.PlayButtonClicked; Menu.ShowProfile; ProfileButtons.AchievementsButton; Achievements.Achievement1; Achievements.UnlockAchievements; " +
             "Menu.ShowInterface; Interface.ChangeCard; Interface.Next; Menu.Home; _gameselectController.StartButton; wait 6", prefs);
@@ -51,8 +49,7 @@ public class ScreensTests
     [Fact]
     public void TheProfileShowsAchievementsAndUnlocksTheNextForItsPrice()
     {
-        string prefs = Start.NewPrefs(), email = Start.NewEmail();
-        Start.Run(Start.SignUp("Ace", "Hunter", email), prefs);
+        string email = Start.NewEmail(), prefs = Start.SignedUp("Ace", "Hunter", email);
 
         var lines = Start.Run("FBLogin.PlayButtonClicked; Menu.ShowProfile; ProfileButtons.AchievementsButton; " +
             "Achievements.Achievement1; Achievements.UnlockAchievements; Menu.Home", prefs);
@@ -71,8 +68,7 @@ public class ScreensTests
     [Fact]
     public void ABKashPaymentIsNeverConfirmedAndTheCoinsStay()
     {
-        string prefs = Start.NewPrefs();
-        Start.Run(Start.SignUp("Pay", "Er", Start.NewEmail()), prefs);
+        string prefs = Start.SignedUp("Pay", "Er");
 
         var lines = Start.Run("FBLogin.PlayButtonClicked; Menu.ShowProfile; ProfileButtons.AchievementsButton; Achievements.GetCoinOn; Achievements.GetCoinOkPressed; " +
             "Achievements.Payment1T; Achievements.ConfirmationOK; Achievements.BKashOk; type TransectionIDVer 8N7A6D5C4B; Achievements.TransectionId; " +

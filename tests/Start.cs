@@ -64,6 +64,14 @@ public static class Start
         "; SignUp.LastNameCheck; type emailField " + email + "; SignUp.EmailCheck; type passwordField " + password +
         "; SignUp.PasswordCheck; type rePasswordField " + password + "; SignUp.RepasswordCheck; SignUp.SignUpOk";
 
+    // A new account signed up from a start of its own; its prefs file, which holds the saved key.
+    public static string SignedUp(string first, string last, string email = null, string server = null)
+    {
+        string prefs = NewPrefs();
+        Run(SignUp(first, last, email ?? NewEmail()), prefs, server: server);
+        return prefs;
+    }
+
     public static string LogIn(string email, string password) =>
         "type emailField " + email + "; Login.EmailCheck; type passwordField " + password + "; Login.PasswordCheck; Login.LoginOk";
 

@@ -95,16 +95,16 @@ public class StandInServer
                 {
                     account.BonusDay = DateTime.Today;
                     AddBonus(account);
+                    Save();
                 }
-                Save();
                 return Status("ok");
             case "sharingbonus" when account != null:
                 if (account.ShareDay != DateTime.Today)
                 {
                     account.ShareDay = DateTime.Today;
                     AddBonus(account);
+                    Save();
                 }
-                Save();
                 return Status("ok");
             // _playerInfo's SetNew…: a coin, achievement or trophy the game has changed
             case "update" when account != null:
