@@ -15,6 +15,12 @@ public class MatchRulesTests
     [InlineData(new[] { 1, 2, 3, 4 }, 23, 0)]      // four of a suit with its J
     [InlineData(new[] { 1, 2, 9, 10 }, 18, 0)]     // two pairs, J and 9 in each
     [InlineData(new[] { 1, 10, 19, 28 }, 0, 3)]    // no two of a suit: the highest card's suit
+    [InlineData(new[] { 2, 6, 7, 8 }, 18, 0)]      // four of a suit with its 9: the table's last row
+    [InlineData(new[] { 1, 2, 3, 28 }, 19, 0)]     // three of a suit led by its J
+    [InlineData(new[] { 2, 3, 4, 28 }, 18, 0)]     // three of a suit led by its 9
+    [InlineData(new[] { 5, 9, 10, 11 }, 19, 1)]    // three of the higher suit led by its J
+    [InlineData(new[] { 5, 10, 11, 12 }, 18, 1)]   // three of the higher suit led by its 9
+    [InlineData(new[] { 1, 2, 17, 28 }, 18, 0)]    // one pair: its suit
     public void TheBidOfAHandAndItsTrump(int[] hand, int maxBid, int trump)
     {
         var bidManager = Scene.Get<BidManager>();
@@ -26,6 +32,24 @@ public class MatchRulesTests
 
         Assert.Equal(maxBid, bidManager.maxBid);
         Assert.Equal(trump, bidManager.trump);
+    }
+
+    [Fact]
+    public void AHandIsBidOnItsOwnCardsAfterAnother()
+    {
+        var bidManager = Scene.Get<BidManager>();
+        Scene.Hands((0, 1), (0, 2), (0, 3), (0, 4), (1, 5), (1, 9), (1, 19), (1, 28), (2, 18), (2, 20), (2, 21), (2, 22), (3, 26), (3, 27), (3, 29), (3, 30));
+
+        bidManager.getDeck(0);
+        bidManager.getBidRange();
+        bidManager.getDeck(1);
+        bidManager.getBidRange();
+        bidManager.Double();
+
+        Assert.Equal(0, bidManager.maxBid);   // four of a suit before, no two of a suit now
+        Assert.Equal(3, bidManager.trump);
+        Assert.Equal(24, PlayersCardDeck.playerDouble[1, 1]);   // one J of its own
+        Assert.Equal(28, PlayersCardDeck.playerDouble[2, 1]);   // none
     }
 
     [Fact]

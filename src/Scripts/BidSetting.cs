@@ -189,6 +189,7 @@ public class BidSetting : MonoBehaviour
     public void cardCheck() //Find the same cards
 	{
 		sameCardQuantity[0] = sameCardQuantity[1] = sameCardQuantity[2] = sameCardQuantity[3] = 0;
+		highestCard1[0, 0] = highestCard1[0, 1] = highestCard2[0, 0] = highestCard2[0, 1] = 0;
 		for(int i = 0; i < 4; i ++)
 		{
 			if(playerDecks[i] < 9)
@@ -233,6 +234,7 @@ public class BidSetting : MonoBehaviour
 		for(int i = 0; i < 4; i ++) //Intialise bidCheckDeck
 			bidCheckDeck[i] = playerDecks[i] % 8;
 		trumpCard = (playerDecks[3] - 1) / 8 + 1; //No same cards: the suit of the highest card
+		maxBidValue = 0; //No table match: no bid
 		
 		if(highestCard1[0, 1] == 4) //4 same cards
 		{
@@ -249,7 +251,7 @@ public class BidSetting : MonoBehaviour
 			}
 			else if(bidCheckDeck[0] == 2)
 			{
-					for(int i = 0; i < 19; i++)
+					for(int i = 0; i < 20; i++)
 					{
 						if(bidCheckDeck[1] == fourSameCardWith9[i, 0] && bidCheckDeck[2] == fourSameCardWith9[i, 1] && bidCheckDeck[3] == fourSameCardWith9[i, 2])
 						{
@@ -279,7 +281,7 @@ public class BidSetting : MonoBehaviour
 			int tempCard2 = playerDecks[1];
 			if(tempCard1 <= maxHighCard && tempCard1 > minHighCard && tempCard2 <= maxHighCard && tempCard2 > minHighCard)
 			{
-					if(bidCheckDeck[0] == 0)
+					if(bidCheckDeck[0] == 1)
 					{
 						for(int i = 0; i < 21; i++)
 						{
@@ -290,7 +292,7 @@ public class BidSetting : MonoBehaviour
 							}
 						}
 					}
-					else if(bidCheckDeck[0] == 1)
+					else if(bidCheckDeck[0] == 2)
 					{
 						for(int i = 0; i < 15; i++)
 						{
@@ -330,7 +332,7 @@ public class BidSetting : MonoBehaviour
 					{
 						for(int i = 0; i < 21; i++)
 						{
-							if(bidCheckDeck[1] == threeSameCardWithJ[i, 0] && bidCheckDeck[2] == threeSameCardWithJ[i, 1])
+							if(bidCheckDeck[2] == threeSameCardWithJ[i, 0] && bidCheckDeck[3] == threeSameCardWithJ[i, 1])
 							{
 								maxBidValue = threeSameCardWithJ[i, 2];
 								break;
@@ -341,7 +343,7 @@ public class BidSetting : MonoBehaviour
 					{
 						for(int i = 0; i < 15; i++)
 						{
-							if(bidCheckDeck[1] == threeSameCardWith9[i, 0] && bidCheckDeck[2] == threeSameCardWith9[i, 1])
+							if(bidCheckDeck[2] == threeSameCardWith9[i, 0] && bidCheckDeck[3] == threeSameCardWith9[i, 1])
 							{
 								maxBidValue = threeSameCardWith9[i, 2];
 								break;
@@ -380,6 +382,7 @@ public class BidSetting : MonoBehaviour
 					break;
 				}
 			}
+			trumpCard = highestCard1[0, 0]; //One pair: its suit
 			if(highestCard2[0, 1] == 2)
 			{
 				if(bidCheckDeck[0] + bidCheckDeck[1] <= bidCheckDeck[2] + bidCheckDeck[3])

@@ -38,6 +38,7 @@ public class BidManager : MonoBehaviour
         count = 0;
         for(int i = 0; i < 4; i ++)
 		{
+			count = 0; //Each player's own J
 			for(int j = 0; j < 4; j ++)
 			{
 				if(PlayersCardDeck.playerCard[i, j] % 8 == 1) //Count how many J each player has

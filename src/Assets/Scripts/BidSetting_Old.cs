@@ -188,6 +188,7 @@ public class BidSetting_Old : MonoBehaviour
     public void cardCheck() //Find the same cards
     {
         sameCardQuantity[0] = sameCardQuantity[1] = sameCardQuantity[2] = sameCardQuantity[3] = 0;
+        highestCard1[0, 0] = highestCard1[0, 1] = highestCard2[0, 0] = highestCard2[0, 1] = 0;
         for (int i = 0; i < 4; i++)
         {
             if (playerDecks[i] < 9)
@@ -231,6 +232,8 @@ public class BidSetting_Old : MonoBehaviour
     {
         for (int i = 0; i < 4; i++) //Intialise bidCheckDeck
             bidCheckDeck[i] = playerDecks[i] % 8;
+        trumpCard = (playerDecks[3] - 1) / 8 + 1; //No same cards: the suit of the highest card
+        maxBidValue = 0; //No table match: no bid
 
         if (highestCard1[0, 1] == 4) //4 same cards
         {
@@ -247,7 +250,7 @@ public class BidSetting_Old : MonoBehaviour
             }
             else if (bidCheckDeck[0] == 2)
             {
-                for (int i = 0; i < 19; i++)
+                for (int i = 0; i < 20; i++)
                 {
                     if (bidCheckDeck[1] == fourSameCardWith9[i, 0] && bidCheckDeck[2] == fourSameCardWith9[i, 1] && bidCheckDeck[3] == fourSameCardWith9[i, 2])
                     {
@@ -271,7 +274,7 @@ public class BidSetting_Old : MonoBehaviour
         }
         else if (highestCard1[0, 1] == 3) //3 same cards
         {
-            if (bidCheckDeck[0] == 0)
+            if (bidCheckDeck[0] == 1)
             {
                 for (int i = 0; i < 21; i++)
                 {
@@ -282,7 +285,7 @@ public class BidSetting_Old : MonoBehaviour
                     }
                 }
             }
-            else if (bidCheckDeck[0] == 1)
+            else if (bidCheckDeck[0] == 2)
             {
                 for (int i = 0; i < 15; i++)
                 {
@@ -324,6 +327,7 @@ public class BidSetting_Old : MonoBehaviour
                     break;
                 }
             }
+            trumpCard = highestCard1[0, 0]; //One pair: its suit
             if (highestCard2[0, 1] == 2)
             {
                 if (bidCheckDeck[0] + bidCheckDeck[1] <= bidCheckDeck[2] + bidCheckDeck[3])
