@@ -1,4 +1,5 @@
 using System.Linq;
+using EngineStandIn;
 using Xunit;
 
 // Jobs 1 to 9: the login scene, the accounts on the server stand-in, and the lobby.
@@ -7,11 +8,11 @@ public class AccountTests
     [Fact]
     public void SceneZeroLoadsAndTheEmailCheckColoursTheField()
     {
-        var lines = Start.Run("type emailField not-an-address; Login.EmailCheck; type emailField a@b.com; Login.EmailCheck", server: Start.NoServer);
+        var lines = Start.Run("type emailField not-an-address; Login.EmailCheck; type emailField a@b.info; Login.EmailCheck", server: Start.NoServer);
 
         Assert.Equal("Scene 0 loaded", lines[0]);
         Assert.Contains("Image LEmail_btn colour: red", lines.After("type emailField not-an-address"));
-        Assert.Contains("Image LEmail_btn colour: green", lines.After("type emailField a@b.com"));
+        Assert.Contains("Image LEmail_btn colour: green", lines.After("type emailField a@b.info"));
         Assert.DoesNotContain(lines, l => l.StartsWith("Exception"));
     }
 
@@ -29,7 +30,7 @@ public class AccountTests
     [Fact]
     public void SignUpShowsThePostLoginPanelWithNameAndCoins()
     {
-        var lines = Start.Run(Start.SignUp("Ann", "Lee", Start.NewEmail()));
+        var lines = Start.Run(Start.SignUp("Ann", "Lee", Start.NewEmail().Replace(".com", ".info")));
 
         var shown = lines.After("SignUp.SignUpOk");
         Assert.Contains("Text PLPlayerName_txt: Ann Lee", shown);
@@ -98,10 +99,13 @@ public class AccountTests
     public void FacebookLogInShowsTheStandInUser()
     {
         var lines = Start.Run("_FBStateManager.InitalizeFb", server: Start.NoServer);
+        var signedIn = Start.Run("_FBStateManager.InitalizeFb; FBLogin.PlayButtonClicked", Start.SignedUp("Fay", "Book"));
 
         Assert.Contains("Text PLPlayerName_txt: Local Player", lines);
         Assert.Contains("Text PLCoin_ver: 160", lines);
         Assert.Contains("Animator FBLogin.FBPostLogin: True", lines);
+        Assert.DoesNotContain("Text PLCoin_ver: 160", signedIn);   // a signed-in player keeps the balance
+        Assert.Contains("Text Coin_ver: 350", signedIn);
     }
 
     [Fact]
@@ -133,6 +137,21 @@ public class AccountTests
         Assert.DoesNotContain("Text PLPlayerName_txt: Local Player", lines.After("Menu.SignOutPreGame"));
         Assert.Contains("Text Coin_ver: 690", again);
         Assert.Contains("Text DailyBonus_txt: Bonus for today has been redeemed.", again.After("Add.DailyBonusOn"));
+    }
+
+    [Fact]
+    public void AShareBonusTheServerDidNotTakeIsNotCredited()
+    {
+        Scene.Load(1);   // the lobby, with no server behind it
+        var playerInfo = Scene.Get<_playerInfo>();
+        playerInfo.SetPlayerCoin("350");
+        playerInfo.SetPlayerShareFlag("1");
+
+        Scene.Get<Add>().ShareBonusOk();
+        Engine.Wait(4);
+
+        Assert.Equal("350", playerInfo.GetPlayerCoin());
+        Assert.Equal("1", playerInfo.GetPlayerShareFlag());
     }
 
     [Fact]

@@ -66,7 +66,7 @@ namespace _Connector
                     return "Web Exception";
                 }
             }
-            return "Success";
+            return "Web Exception";
         }
 
         public string Result(string name, string value)

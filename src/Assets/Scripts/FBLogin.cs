@@ -56,8 +56,9 @@ public class FBLogin : MonoBehaviour
 		fbLoginGameobject.GetComponent<Text> ().text = _FBStateManager.firstName + " " + _FBStateManager.lastName;
 		playerInfo.SetPlayerName (_FBStateManager.firstName + " " + _FBStateManager.lastName);
 		fbLoginGameobject = GameObject.Find ("PLCoin_ver");
-		fbLoginGameobject.GetComponent<Text> ().text = "160";
-		playerInfo.SetPlayerCoin ("160");
+		if (!PostLogin.loggedInCheck) // a signed-in player keeps the balance the server gave
+			playerInfo.SetPlayerCoin ("160");
+		fbLoginGameobject.GetComponent<Text> ().text = playerInfo.GetPlayerCoin ();
 
 		// Animation
 		FBPostLoginAnimationOn ();

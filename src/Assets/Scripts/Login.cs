@@ -20,7 +20,7 @@ public class Login : MonoBehaviour
     {
         email = null;
         email = emailField.text;
-        Regex rex = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$");
+        Regex rex = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$");
         Match mat = rex.Match(email);
         if (mat.Success)
         {

@@ -50,7 +50,7 @@ public class SignUp : MonoBehaviour {
     {
         email = null;
         email = emailField.text;
-        Regex rex = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$");
+        Regex rex = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$");
         Match mat = rex.Match(email);
         if (mat.Success)
         {
@@ -131,6 +131,8 @@ public class SignUp : MonoBehaviour {
 
                 string stat = client1.Result("status");
                 string msg = client1.Result("data", "msg");
+                if (string.Equals(stat, "ok") == false)
+                    return; // refused: no key is kept and nobody is logged in
                
                 playerInfo.SetApiKey(msg);
 

@@ -68,7 +68,8 @@ public class _AdMob : MonoBehaviour {
     IEnumerator ShowAd()
     {
         yield return new WaitForSeconds(7f);
-        ShowInterstitial();
+        if (interstitial.IsLoaded()) // one more try, no chain of them
+            interstitial.Show();
     }
 
     public void AdDestroy()

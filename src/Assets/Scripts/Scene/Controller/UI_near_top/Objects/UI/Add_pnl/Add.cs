@@ -287,7 +287,13 @@ public class Add : MonoBehaviour {
         Client MPlayerClient = new Client();
         MPlayerClient.uri = link;
         MPlayerClient.Encode();
-        MPlayerClient.Connection();
+        if (_FBStateManager.status) // only a share that went out earns the bonus
+            MPlayerClient.Connection();
+        if (MPlayerClient.Result("status") != "ok")
+        {
+            ShareAnimationOff();
+            yield break;
+        }
         playerInfo.SetPlayerShareFlag("0");
         AddObject = GameObject.Find("ShareCount_img");
         AddObject.GetComponent<Image>().color = temp2;
