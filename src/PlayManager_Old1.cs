@@ -232,12 +232,12 @@ public class PlayManager_Old1 : MonoBehaviour {
 
       //array to save trumpcards
       trumpDeck = new int[trumpCount, 2];
+      trumpCount = 0;
       for (int b = 0; b < 8; b++) {
-        trumpCount = -1;
         if (playersCardDeck.getPlayerCard (localTurn, b) <= trumpHighest && playersCardDeck.getPlayerCard (localTurn, b) > trumpLowest) {
-          trumpCount++;
           trumpDeck [trumpCount, 0] = b;
           trumpDeck [trumpCount, 1] = playersCardDeck.getPlayerCard (localTurn, b);
+          trumpCount++;
         }
       }
 
@@ -440,12 +440,12 @@ public class PlayManager_Old1 : MonoBehaviour {
 
       //array to save trumpcards
       trumpDeck = new int[trumpCount, 2];
+      trumpCount = 0;
       for (int b = 0; b < 8; b++) {
-        trumpCount = -1;
         if (playersCardDeck.getPlayerCard (localTurn, b) <= trumpHighest && playersCardDeck.getPlayerCard (localTurn, b) > trumpLowest) {
-          trumpCount++;
           trumpDeck [trumpCount, 0] = b;
           trumpDeck [trumpCount, 1] = playersCardDeck.getPlayerCard (localTurn, b);
+          trumpCount++;
         }
       }
 
@@ -496,7 +496,7 @@ public class PlayManager_Old1 : MonoBehaviour {
 
 			}
 		  } else if (playTable [1, 1] <= trumpHighest && playTable [1, 1] > trumpLowest) {
-			for (int a = trumpCount; a > -1; a--) {
+			for (int a = trumpCount - 1; a > -1; a--) {
 			  if (trumpDeck [a, 1] < playTable [1, 1]) {
 				return trumpDeck [a, 0];
 			  }
@@ -652,12 +652,12 @@ public class PlayManager_Old1 : MonoBehaviour {
 
       //array to save trumpcards
       trumpDeck = new int[trumpCount, 2];
+      trumpCount = 0;
       for (int b = 0; b < 8; b++) {
-        trumpCount = -1;
         if (playersCardDeck.getPlayerCard (localTurn, b) <= trumpHighest && playersCardDeck.getPlayerCard (localTurn, b) > trumpLowest) {
-          trumpCount++;
           trumpDeck [trumpCount, 0] = b;
           trumpDeck [trumpCount, 1] = playersCardDeck.getPlayerCard (localTurn, b);
+          trumpCount++;
         }
       }
 
@@ -707,7 +707,7 @@ public class PlayManager_Old1 : MonoBehaviour {
 
           }
         } else if (playTable [1, 1] <= trumpHighest && playTable [1, 1] > trumpLowest) {
-          for (int a = trumpCount; a > -1; a--) {
+          for (int a = trumpCount - 1; a > -1; a--) {
             if (trumpDeck [a, 1] < playTable [1, 1]) {
               return trumpDeck [a, 0];
             }
@@ -729,7 +729,7 @@ public class PlayManager_Old1 : MonoBehaviour {
         return 0;
       } else {
 
-        if (playTable [2, 1] <= trumpHighest && playTable [2, 1] > trumpLowest && trumpDeck [0, 1] < playTable [2, 1]) {
+        if (playTable [2, 1] <= trumpHighest && playTable [2, 1] > trumpLowest && trumpDeck.Length > 0 && trumpDeck [0, 1] < playTable [2, 1]) {
           for (int a = 0; a < trumpCount; a++) {
             if (trumpDeck [a, 1] < playTable [2, 1]) {
               lowestCardIndex = trumpDeck [a, 0];
@@ -760,9 +760,11 @@ public class PlayManager_Old1 : MonoBehaviour {
         if ((playTable [isHighest, 1] - 1) / 8 + 1 == trumpType) {
           if (playTable [isHighest, 1] > playTable [a, 1]) {
             isHighest = a;
+            j = trumpType;
           }
         } else {
           isHighest = a;
+          j = trumpType;
         }
       } else if ((playTable [a, 1] - 1) / 8 + 1 == j) {
         if (playTable [isHighest, 1] > playTable [a, 1]) {

@@ -96,6 +96,36 @@ public class MatchRulesTests
         Assert.InRange(playManager.forthPlaySequence(1), 0, 7);
     }
 
+    [Theory]
+    [InlineData(1, new[] { 1, 1 }, new[] { 10, 12, 17 }, 0)]                   // second, after a J: the 9 of its two trumps
+    [InlineData(2, new[] { 1, 25 }, new[] { 16, 18, 20, 21 }, 3)]             // second, its first card no trump: its weakest trump
+    [InlineData(1, new[] { 2, 5, 3, 12 }, new[] { 9, 11, 14, 17, 18 }, 1)]    // third, over a trump: the weakest trump that beats it
+    [InlineData(3, new[] { 1, 5, 2, 3, 3, 28 }, new[] { 9, 10, 26 }, 2)]      // fourth, its one trump over the trump played
+    public void APlayerWithNoCardOfTheSuitLedTrumps(int trump, int[] trick, int[] hand, int slot)
+    {
+        var playManager = Scene.Get<PlayManager>();
+        BidManager.ownerTrumpCard = trump;
+        playManager.reSetTempDeck();
+        Scene.Trick(Enumerable.Range(0, trick.Length / 2).Select(i => (trick[2 * i], trick[2 * i + 1])).ToArray());
+        Scene.Hands(hand.Select(card => (0, card)).ToArray());
+
+        int played = trick.Length == 2 ? playManager.secondPlaySequence(0) : trick.Length == 4 ? playManager.thirdPlaySequence(0) : playManager.forthPlaySequence(0);
+
+        Assert.Equal(slot, played);
+    }
+
+    [Fact]
+    public void TheBidderLeadsByItsTrumpAndTheNextLeaderByItsOwnHand()
+    {
+        var playFirstCard = Scene.Get<PlayFirstCard>();
+        BidManager.callOwner = 1;
+        PlayersCardDeck.playerBid[1, 1] = 0;   // the first suit
+        Scene.Hands((1, 1), (1, 5), (1, 6), (1, 18), (1, 26), (3, 2), (3, 3), (3, 25));
+
+        Assert.Equal(2, playFirstCard.playFirstCard(1));   // J, K and Q of trump and no other J: its lowest trump
+        Assert.Equal(2, playFirstCard.playFirstCard(3));   // not the bidder: its J
+    }
+
     [Fact]
     public void TheSeventhCardComesBackForTheLastTrick()
     {

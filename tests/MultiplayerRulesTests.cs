@@ -57,6 +57,17 @@ public class MultiplayerRulesTests
     }
 
     [Fact]
+    public void FourJsAreFoundWithTheLastCardDealt()
+    {
+        Scene.Hands((0, 10), (0, 11), (0, 12), (0, 13), (0, 14), (0, 15), (0, 16), (1, 1), (1, 9), (1, 17), (1, 2), (1, 3), (1, 4), (1, 5), (1, 25));
+        PlayersCardDeck.seventhCard = 18;
+
+        multiplayer.SeventhCardDone();
+
+        Assert.True(Scene.Shown("Animator _popinfoController.FourJ: True"));
+    }
+
+    [Fact]
     public void AfterThirtyIdleSecondsACardOfTheHandIsPlayed()
     {
         Scene.Hands((0, 5), (0, 6));

@@ -275,14 +275,14 @@ public class PlayManager_Old : MonoBehaviour
                             }
                         trumpDeck = new int [trumpCount,2];
                             
+                        trumpCount = 0;
                         for(int i = 0 ; i < 8 ; i++)
                             {
-                                trumpCount = -1;
                                 if( (playersCardDeck.getPlayerCard(localTurn,i) <= trumpHighest ) && (playersCardDeck.getPlayerCard(localTurn,i) > trumpLowest ) )
                                     {
-                                        trumpCount++;
                                         trumpDeck[trumpCount,0] = i;
                                         trumpDeck[trumpCount,1] = playersCardDeck.getPlayerCard(localTurn,i);
+                                        trumpCount++;
                                     }
                             }
                         //checking card on temp deck again
@@ -546,14 +546,14 @@ public class PlayManager_Old : MonoBehaviour
                             }
                         trumpDeck = new int [trumpCount,2];
                             
+                        trumpCount = 0;
                         for(int i = 0 ; i < 8 ; i++)
                             {
-                                trumpCount = -1;
                                 if( (playersCardDeck.getPlayerCard(localTurn,i) <= trumpHighest ) && (playersCardDeck.getPlayerCard(localTurn,i) > trumpLowest ) )
                                     {
-                                        trumpCount++;
                                         trumpDeck[trumpCount,0] = i;
                                         trumpDeck[trumpCount,1] = playersCardDeck.getPlayerCard(localTurn,i);
+                                        trumpCount++;
                                     }
                             }
 
@@ -615,7 +615,7 @@ public class PlayManager_Old : MonoBehaviour
                                                         }
                                                     else if((playTable[1,1] <= trumpHighest ) && playTable[1,1] > trumpLowest)
                                                     {
-                                                        for(int i = trumpCount ; i > -1 ; i--)
+                                                        for(int i = trumpCount - 1 ; i > -1 ; i--)
                                                         {
                                                             if(trumpDeck[i,1] < playTable[1,1])
                                                                 {
@@ -851,14 +851,14 @@ public class PlayManager_Old : MonoBehaviour
                             }
                         trumpDeck = new int [trumpCount,2];
                             
+                        trumpCount = 0;
                         for(int i = 0 ; i < 8 ; i++)
                             {
-                                trumpCount = -1;
                                 if( (playersCardDeck.getPlayerCard(localTurn,i) <= trumpHighest ) && (playersCardDeck.getPlayerCard(localTurn,i) > trumpLowest ) )
                                     {
-                                        trumpCount++;
                                         trumpDeck[trumpCount,0] = i;
                                         trumpDeck[trumpCount,1] = playersCardDeck.getPlayerCard(localTurn,i);
+                                        trumpCount++;
                                     }
                             }
 
@@ -916,7 +916,7 @@ public class PlayManager_Old : MonoBehaviour
                                             }
                                         else if((playTable[1,1] <= trumpHighest ) && playTable[1,1] > trumpLowest)
                                             {
-                                                for(int i = trumpCount ; i > -1 ; i--)
+                                                for(int i = trumpCount - 1 ; i > -1 ; i--)
                                                 {
                                                     if(trumpDeck[i,1] < playTable[1,1])
                                                         {
@@ -964,7 +964,7 @@ public class PlayManager_Old : MonoBehaviour
                                                     }                                            
                                             }
                                     }
-                                else if(( playTable[2,1] <= trumpHighest ) && playTable[2,1] > trumpLowest && trumpDeck[0,1] < playTable[2,1] )
+                                else if(( playTable[2,1] <= trumpHighest ) && playTable[2,1] > trumpLowest && trumpDeck.Length > 0 && trumpDeck[0,1] < playTable[2,1] )
                                     {                                    
                                         for(int j = 0 ; j < trumpCount ; j++)
                                             {

@@ -1105,15 +1105,15 @@ public class Multiplayer : MonoBehaviour {
 				if(PlayersCardDeck.playerCard[i,j] % 8 == 1) {
 					countFour++;
 				}
-				if(i == 0) {
-					if(PlayersCardDeck.seventhCard % 8 == 1) {
-						countFour++;
-					}
-				} 
-				else {
-					if(PlayersCardDeck.playerCard[i,7] % 8 == 1) {
-						countFour++;
-					}
+			}
+			if(i == 0) {
+				if(PlayersCardDeck.seventhCard % 8 == 1) {
+					countFour++;
+				}
+			} 
+			else {
+				if(PlayersCardDeck.playerCard[i,7] % 8 == 1) {
+					countFour++;
 				}
 			}
 			if(countFour == 4) {

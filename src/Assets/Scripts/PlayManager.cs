@@ -230,15 +230,15 @@ public class PlayManager : MonoBehaviour
                 { trumpCount++; }
             }
             trumpDeck = new int[trumpCount, 2];
+            trumpCount = 0;
             for (int j = 0; j < 8; j++)
             {
-                trumpCount = -1;
 
                 if (playersCardDeck.getPlayerCard(localTurn, j) <= trumpHighest && playersCardDeck.getPlayerCard(localTurn, j) > trumpLowest)
                 {
-                    trumpCount++;
                     trumpDeck[trumpCount, 0] = j;
                     trumpDeck[trumpCount, 1] = playersCardDeck.getPlayerCard(localTurn, j);
+                    trumpCount++;
                 }
             }
             for (int j = 0; j < 8; j++)
@@ -454,15 +454,15 @@ public class PlayManager : MonoBehaviour
                 { trumpCount++; }
             }
             trumpDeck = new int[trumpCount, 2];
+            trumpCount = 0;
             for (int j = 0; j < 8; j++)
             {
-                trumpCount = -1;
 
                 if (playersCardDeck.getPlayerCard(localTurn, j) <= trumpHighest && playersCardDeck.getPlayerCard(localTurn, j) > trumpLowest)
                 {
-                    trumpCount++;
                     trumpDeck[trumpCount, 0] = j;
                     trumpDeck[trumpCount, 1] = playersCardDeck.getPlayerCard(localTurn, j);
+                    trumpCount++;
                 }
             }
             for (int j = 0; j < 8; j++)
@@ -511,7 +511,7 @@ public class PlayManager : MonoBehaviour
                         }
                         else if (playTable[1,1]<=trumpHighest&&playTable[1,1]>trumpLowest)
                         {
-                            int flag1 = trumpCount;
+                            int flag1 = trumpCount - 1;
                             for (; flag1 > -1; flag1--)
                             {
                                 if (trumpDeck[flag1, 1] < playTable[1, 1])
@@ -688,15 +688,15 @@ public class PlayManager : MonoBehaviour
                 { trumpCount++; }
             }
             trumpDeck = new int[trumpCount, 2];
+            trumpCount = 0;
             for (int j = 0; j < 8; j++)
             {
-                trumpCount = -1;
 
                 if (playersCardDeck.getPlayerCard(localTurn, j) <= trumpHighest && playersCardDeck.getPlayerCard(localTurn, j) > trumpLowest)
                 {
-                    trumpCount++;
                     trumpDeck[trumpCount, 0] = j;
                     trumpDeck[trumpCount, 1] = playersCardDeck.getPlayerCard(localTurn, j);
+                    trumpCount++;
                 }
             }
             for (int j = 0; j < 8; j++)
@@ -744,7 +744,7 @@ public class PlayManager : MonoBehaviour
                         }
                         else if (playTable[1, 1] <= trumpHighest && playTable[1, 1] > trumpLowest)
                         {
-                            int flag1 = trumpCount;
+                            int flag1 = trumpCount - 1;
                             for (; flag1 > -1; flag1--)
                             {
                                 if (trumpDeck[flag1, 1] < playTable[1, 1])
@@ -800,7 +800,7 @@ public class PlayManager : MonoBehaviour
         {
 
 
-            if (playersCardDeck.getPlayerCard(localTurn, i) % 8 == 1)
+            if (playersCardDeck.getPlayerCard(localTurn, i) % 8 == 1 && playersCardDeck.getPlayerCard(localTurn, i) < 33)
             {
                 return i;
             }
@@ -1104,7 +1104,7 @@ public class PlayManager : MonoBehaviour
             {
 
 
-                comparer = lowestCardPlayed % 8 == 0 ? lowestCardPlayed : lowestCardPlayed % 8 < playersCardDeck.getPlayerCard(localTurn, i) % 8 ? playersCardDeck.getPlayerCard(localTurn, i) : playersCardDeck.getPlayerCard(localTurn, i) % 8 == 0 ? playersCardDeck.getPlayerCard(localTurn, i) : lowestCardPlayed;
+                comparer = lowestCardPlayed > highest1 || lowestCardPlayed <= lowest1 ? playersCardDeck.getPlayerCard(localTurn, i) : lowestCardPlayed % 8 == 0 ? lowestCardPlayed : lowestCardPlayed % 8 < playersCardDeck.getPlayerCard(localTurn, i) % 8 ? playersCardDeck.getPlayerCard(localTurn, i) : playersCardDeck.getPlayerCard(localTurn, i) % 8 == 0 ? playersCardDeck.getPlayerCard(localTurn, i) : lowestCardPlayed;
 
 
                 lowestCardIndex = comparer != lowestCardPlayed ? i : lowestCardIndex;

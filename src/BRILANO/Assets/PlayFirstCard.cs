@@ -20,6 +20,8 @@ public class PlayFirstCard : MonoBehaviour {
 
     public int playFirstCard(int localTurn)
     {
+        isBidder = false;
+        cardCount = 0;
         if(localTurn == BidManager.callOwner)
         {
             isBidder = true;
@@ -27,13 +29,13 @@ public class PlayFirstCard : MonoBehaviour {
         if(isBidder)
         {
 
-            /* trumpType is stored in the Bid at Index 1, and is multiplied by 8 in order to get the highest value in the current
+            /* trumpType is stored in the Bid at Index 1 (from 0), and one above it is multiplied by 8 in order to get the highest value in the current
              * card grouping. Lowest is calculated based on being 8 spaces away from the highest / current trump.
              * Only cards within this range will be counted.
             */
 
             trumpType = PlayersCardDeck.playerBid[localTurn, 1];
-            highest = (trumpType * 8);
+            highest = ((trumpType + 1) * 8);
             lowest = highest - 8;
             for (int i = 0; i < 8; i++)
             {
@@ -54,9 +56,9 @@ public class PlayFirstCard : MonoBehaviour {
                value within your cards.
             */
 
+            cardCount = -1;
             for (int i = 0; i < 8; i++)
             {
-                cardCount = -1;
                 if (PlayersCardDeck.playerCard[localTurn, i] <= highest && PlayersCardDeck.playerCard[localTurn, i] > lowest)
                 {
                     cardCount = cardCount + 1;
@@ -64,7 +66,7 @@ public class PlayFirstCard : MonoBehaviour {
                 }
             }
 
-            /* Midway check. Check to see if there are exactly two cards within the selected range, and then checks them against
+            /* Midway check. Check to see if there are exactly three cards (cardCount is the last index) within the selected range, and then checks them against
                The Queen and King cards in the cardCount. If it is a pair, then it leads the Race card. Highest is the country card. If
                it is lead to a non-Race (country), it then leads the lowest.
             */
@@ -80,7 +82,7 @@ public class PlayFirstCard : MonoBehaviour {
                         {
                             continue;
                         }
-                        else if(PlayersCardDeck.playerCard[localTurn,i] % 8 == 1)
+                        else if(PlayersCardDeck.playerCard[localTurn,i] % 8 == 1 && PlayersCardDeck.playerCard[localTurn,i] != 33)
                         {
                             Debug.Log(i);
                             return i;
@@ -164,7 +166,7 @@ public class PlayFirstCard : MonoBehaviour {
             }
             else if (playersCardDeck.getPlayerCard(localTurn, i) <= highest1 && playersCardDeck.getPlayerCard(localTurn, i) > lowest1 && playersCardDeck.getPlayerCard(localTurn, i) < 33)
             {
-                lowestValueCheck = (lowestValue % 8 == 0) ? lowestValue : (lowestValue % 8 < playersCardDeck.getPlayerCard(localTurn, i) % 8) ? playersCardDeck.getPlayerCard(localTurn, i) : (playersCardDeck.getPlayerCard(localTurn, i) % 8 == 0) ? playersCardDeck.getPlayerCard(localTurn, i) : lowestValue;
+                lowestValueCheck = (lowestValue > highest1 || lowestValue <= lowest1) ? playersCardDeck.getPlayerCard(localTurn, i) : (lowestValue % 8 == 0) ? lowestValue : (lowestValue % 8 < playersCardDeck.getPlayerCard(localTurn, i) % 8) ? playersCardDeck.getPlayerCard(localTurn, i) : (playersCardDeck.getPlayerCard(localTurn, i) % 8 == 0) ? playersCardDeck.getPlayerCard(localTurn, i) : lowestValue;
                 lowestIndex = (lowestValueCheck != lowestValue) ? i : lowestIndex;
                 lowestValue = (lowestValue != lowestValueCheck) ? lowestValueCheck : lowestValue;            }
         }
