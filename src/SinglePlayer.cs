@@ -27,7 +27,7 @@ public class SinglePlayer : MonoBehaviour {
 	public bool firstCall = true;
 
 	// Card things
-	private int palayer1Bid;
+	private int player1Bid;
 	private int player1Trump;
 	private int player2Bid;
 	private int player2Trump;
@@ -102,11 +102,11 @@ public class SinglePlayer : MonoBehaviour {
 		singlePlayerGameobject = GameObject.Find( "TheirPoint_ver" );
 		singlePlayerGameobject.GetComponent<Text>().text = "0";
 
-		int palayers = PlayerPrefs.GetInt ("OurPoint");
-		singlePlayerController.OurPoint (palayers);
+		int ourPoint = PlayerPrefs.GetInt ("OurPoint");
+		singlePlayerController.OurPoint (ourPoint);
 
-		int skas = PlayerPrefs.GetInt ("TheirPoint");
-		singlePlayerController.TheirPoint (skas);
+		int theirPoint = PlayerPrefs.GetInt ("TheirPoint");
+		singlePlayerController.TheirPoint (theirPoint);
 
 		singlePlayerController.PlayersAllAnimationOff ();
 		singlePlayerController.AllBidValueOff ();
@@ -188,12 +188,12 @@ public class SinglePlayer : MonoBehaviour {
 		bidManager.Double ();
 		bidManager.ReDouble ();
 
-		int list = PlayerPrefs.GetInt ("OurPoint");
-		int list2 = PlayerPrefs.GetInt ("TheirPoint");
-		if (list2 == 4 && list > -4) {
+		int ourPoint = PlayerPrefs.GetInt ("OurPoint");
+		int theirPoint = PlayerPrefs.GetInt ("TheirPoint");
+		if (theirPoint == 4 && ourPoint > -4) {
 			PlayersCardDeck.playerBid [1, 0] = 22;
 			PlayersCardDeck.playerBid [3, 0] = 22;
-		} else if (list2 == 5 && list > -4) {
+		} else if (theirPoint == 5 && ourPoint > -4) {
 			PlayersCardDeck.playerBid [1, 0] = 24;
 			PlayersCardDeck.playerBid [3, 0] = 24;
 		}
@@ -1651,22 +1651,22 @@ public class SinglePlayer : MonoBehaviour {
 				}
 			}
 
-			int list = PlayerPrefs.GetInt ("OurPoint");
-			singlePlayerController.OurPoint (list);
-			int list2 = PlayerPrefs.GetInt ("TheirPoint");
-			singlePlayerController.TheirPoint (list2);
+			int ourPoint = PlayerPrefs.GetInt ("OurPoint");
+			singlePlayerController.OurPoint (ourPoint);
+			int theirPoint = PlayerPrefs.GetInt ("TheirPoint");
+			singlePlayerController.TheirPoint (theirPoint);
 
 			playerTurn.setGlobalTurn ();
 
 			if (PlayerPrefs.GetInt ("OurPoint") == 6 || PlayerPrefs.GetInt ("TheirPoint") == -6) {
 				audioController.PlayGameOverWinSound ();
-				int mile = 0;
+				int endCoin = 0;
 				if (PlayerPrefs.GetInt ("OurPoint") == 6) {
-					int gold = 0;
-					history.SetNewHistory ("Offline", "Victory", "Red Set", mile.ToString(), gold.ToString(), System.DateTime.Now.ToString());
+					int endTrophy = 0;
+					history.SetNewHistory ("Offline", "Victory", "Red Set", endCoin.ToString(), endTrophy.ToString(), System.DateTime.Now.ToString());
 				} else {
-					int gold = 0;
-					history.SetNewHistory ("Offline", "Victory", "Black Set", mile.ToString(), gold.ToString(), System.DateTime.Now.ToString());
+					int endTrophy = 0;
+					history.SetNewHistory ("Offline", "Victory", "Black Set", endCoin.ToString(), endTrophy.ToString(), System.DateTime.Now.ToString());
 				}
 				singlePlayerGameobject = GameObject.Find ("WinOrLose_txt");
 				singlePlayerGameobject.GetComponent<Text> ().text = "You Win!";
@@ -1678,13 +1678,13 @@ public class SinglePlayer : MonoBehaviour {
 				singlePlayerController.WinOrLoseOn ();
 			} else if (PlayerPrefs.GetInt ("OurPoint") == -6 || PlayerPrefs.GetInt ("TheirPoint") == 6) {
 				audioController.PlayGameOverLoseSound ();
-				int mile = 0;
+				int endCoin = 0;
 				if (PlayerPrefs.GetInt ("OurPoint") == -6) {
-					int gold = 0;
-					history.SetNewHistory ("SIngle Player", "Defeat", "Black Set", mile.ToString(), gold.ToString(), System.DateTime.Now.ToString());
+					int endTrophy = 0;
+					history.SetNewHistory ("SIngle Player", "Defeat", "Black Set", endCoin.ToString(), endTrophy.ToString(), System.DateTime.Now.ToString());
 				} else {
-					int gold = 0;
-					history.SetNewHistory ("SIngle Player", "Defeat", "Red Set", mile.ToString(), gold.ToString(), System.DateTime.Now.ToString());
+					int endTrophy = 0;
+					history.SetNewHistory ("SIngle Player", "Defeat", "Red Set", endCoin.ToString(), endTrophy.ToString(), System.DateTime.Now.ToString());
 				}
 				singlePlayerGameobject = GameObject.Find ("WinOrLose_txt");
 				singlePlayerGameobject.GetComponent<Text> ().text = "You Lose!";
@@ -2169,15 +2169,15 @@ public class SinglePlayer : MonoBehaviour {
 			PlayerPrefs.SetInt ("OurPoint", point);  //Skipping database operation for single player
 		}
 
-		int list = PlayerPrefs.GetInt ("OurPoint");
-		singlePlayerController.OurPoint (list);
-		int list2 = PlayerPrefs.GetInt ("TheirPoint");
-		singlePlayerController.TheirPoint (list2);
+		int ourPoint = PlayerPrefs.GetInt ("OurPoint");
+		singlePlayerController.OurPoint (ourPoint);
+		int theirPoint = PlayerPrefs.GetInt ("TheirPoint");
+		singlePlayerController.TheirPoint (theirPoint);
 
 		if (PlayerPrefs.GetInt ("OurPoint") == 6) {
-			int mile = 0;
-			int gold = 0;
-			history.SetNewHistory ("Offline", "Victory", "Red Set", mile.ToString(), gold.ToString(), System.DateTime.Now.ToString());
+			int endCoin = 0;
+			int endTrophy = 0;
+			history.SetNewHistory ("Offline", "Victory", "Red Set", endCoin.ToString(), endTrophy.ToString(), System.DateTime.Now.ToString());
 			singlePlayerGameobject = GameObject.Find ("WinOrLose_txt");
 			singlePlayerGameobject.GetComponent<Text> ().text = "You Win!";
 			singlePlayerGameobject = GameObject.Find ("FinalCoin_txt");
@@ -2187,9 +2187,9 @@ public class SinglePlayer : MonoBehaviour {
 			audioController.PlayGameOverWinSound ();
 			singlePlayerController.WinOrLoseOn ();
 		} else if (PlayerPrefs.GetInt ("OurPoint") == -6) {
-			int mile = 0;
-			int gold = 0;
-			history.SetNewHistory ("Offline", "Defeat", "Black Set", mile.ToString(), gold.ToString(), System.DateTime.Now.ToString());
+			int endCoin = 0;
+			int endTrophy = 0;
+			history.SetNewHistory ("Offline", "Defeat", "Black Set", endCoin.ToString(), endTrophy.ToString(), System.DateTime.Now.ToString());
 			singlePlayerGameobject = GameObject.Find ("WinOrLose_txt");
 			singlePlayerGameobject.GetComponent<Text> ().text = "You Lose!";
 			singlePlayerGameobject = GameObject.Find ("FinalCoin_txt");

@@ -20,7 +20,7 @@ public class Multiplayer : MonoBehaviour {
 	public _errorScript errorScript;
 
 	//Global Variables
-	private int palayer1Bid;
+	private int player1Bid;
 	private int player1Trump;
 	private int player2Bid;
 	private int player2Trump;
@@ -1929,8 +1929,8 @@ public class Multiplayer : MonoBehaviour {
 			
 			if(PlayerPrefs.GetInt("OurPoint") == 6 || PlayerPrefs.GetInt("TheirPoint") == -6) {
 				if(PlayerPrefs.GetInt("OurPoint") == 6) {
-					int multInt = int.Parse(playerInfo.GetPlayerAchievement());
-					int endCoinInt = 300 + 3 * multInt;
+					int achievementCount = int.Parse(playerInfo.GetPlayerAchievement());
+					int endCoinInt = 300 + 3 * achievementCount;
 					EndCoin = endCoinInt.ToString();
 					int endTrophyInt = 25;
 					EndTrophy = endTrophyInt.ToString();
@@ -1946,8 +1946,8 @@ public class Multiplayer : MonoBehaviour {
 					playerInfo.SetNewPlayerTrophy(trophy.ToString());
 				}
 				else {
-					int multInt = int.Parse(playerInfo.GetPlayerAchievement());
-					int endCoinInt = 200 + 2 * multInt;
+					int achievementCount = int.Parse(playerInfo.GetPlayerAchievement());
+					int endCoinInt = 200 + 2 * achievementCount;
 					EndCoin = endCoinInt.ToString();
 					int endTrophyInt = 20;
 					EndTrophy = endTrophyInt.ToString();
@@ -2488,8 +2488,8 @@ public class Multiplayer : MonoBehaviour {
 		multiplayerController.TheirPoint(theirScore);
 
 		if(PlayerPrefs.GetInt("OurPoint") == 6) {
-			int multInt = int.Parse(playerInfo.GetPlayerAchievement());
-			int endCoinInt = 250 + 3 * multInt;
+			int achievementCount = int.Parse(playerInfo.GetPlayerAchievement());
+			int endCoinInt = 250 + 3 * achievementCount;
 			EndCoin = endCoinInt.ToString();
 			int endTrophyInt = 25;
 			EndTrophy = endTrophyInt.ToString();

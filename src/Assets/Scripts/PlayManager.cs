@@ -511,16 +511,16 @@ public class PlayManager : MonoBehaviour
                         }
                         else if (playTable[1,1]<=trumpHighest&&playTable[1,1]>trumpLowest)
                         {
-                            int flag1 = trumpCount - 1;
-                            for (; flag1 > -1; flag1--)
+                            int trumpIndex = trumpCount - 1;
+                            for (; trumpIndex > -1; trumpIndex--)
                             {
-                                if (trumpDeck[flag1, 1] < playTable[1, 1])
+                                if (trumpDeck[trumpIndex, 1] < playTable[1, 1])
                                 {
-                                    return trumpDeck[flag1, 0];
+                                    return trumpDeck[trumpIndex, 0];
                                    
                                 }
                             }
-                            flag1 = 0;
+                            trumpIndex = 0;
                             highestCardIndex = LowestReturnWithinType(localTurn, trumpHighest, trumpLowest);
                             return highestCardIndex;
                         }
@@ -744,15 +744,15 @@ public class PlayManager : MonoBehaviour
                         }
                         else if (playTable[1, 1] <= trumpHighest && playTable[1, 1] > trumpLowest)
                         {
-                            int flag1 = trumpCount - 1;
-                            for (; flag1 > -1; flag1--)
+                            int trumpIndex = trumpCount - 1;
+                            for (; trumpIndex > -1; trumpIndex--)
                             {
-                                if (trumpDeck[flag1, 1] < playTable[1, 1])
+                                if (trumpDeck[trumpIndex, 1] < playTable[1, 1])
                                 {
-                                    return trumpDeck[flag1, 0];
+                                    return trumpDeck[trumpIndex, 0];
                                 }
                             }
-                            flag1 = 0;
+                            trumpIndex = 0;
 
                             highestCardIndex = LowestReturn(localTurn);
                             return highestCardIndex;
