@@ -19,9 +19,9 @@ public class Interface : MonoBehaviour {
 	public static int extraCardNumber;
 	public static int iconNumber;
 	private int buttonSelected;
-	private Color temp0;
-	private Color temp1;
-	private Color temp5;
+	private Color spriteColor0;
+	private Color spriteColor1;
+	private Color spriteColorFaded;
 
 	// Use this for initialization
 	void Start () {
@@ -31,12 +31,12 @@ public class Interface : MonoBehaviour {
 		InterfaceGameboject.GetComponent<Image> ().sprite = Selection [0];
 		InterfaceGameboject = GameObject.Find ("ChangeExtra_btn");
 		InterfaceGameboject.GetComponent<Image> ().sprite = Selection [0];
-		temp0 = InterfaceGameboject.GetComponent<Image>().color;
-		temp1 = InterfaceGameboject.GetComponent<Image>().color;
-		temp5 = InterfaceGameboject.GetComponent<Image>().color;
-		temp0.a = 0.0f;
-		temp1.a = 1.0f;
-		temp5.a = 0.3f;
+		spriteColor0 = InterfaceGameboject.GetComponent<Image>().color;
+		spriteColor1 = InterfaceGameboject.GetComponent<Image>().color;
+		spriteColorFaded = InterfaceGameboject.GetComponent<Image>().color;
+		spriteColor0.a = 0.0f;
+		spriteColor1.a = 1.0f;
+		spriteColorFaded.a = 0.3f;
 
 		buttonSelected = 0;
 		tableNumber = PlayerPrefs.GetInt ("TableNumber");
@@ -101,60 +101,60 @@ public class Interface : MonoBehaviour {
 			// CurrentSelection
 			InterfaceGameboject = GameObject.Find ("CurrentSelection_img");
 			InterfaceGameboject.GetComponent<Image> ().sprite = Table [tableNumber];
-			InterfaceGameboject.GetComponent<Image> ().color = temp1;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor1;
 
 			// CardPreview
 			InterfaceGameboject = GameObject.Find ("CardPreview1_img");
-			InterfaceGameboject.GetComponent<Image> ().color = temp0;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor0;
 			InterfaceGameboject = GameObject.Find ("CardPreview2_img");
-			InterfaceGameboject.GetComponent<Image> ().color = temp0;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor0;
 			InterfaceGameboject = GameObject.Find ("CardPreview3_img");
-			InterfaceGameboject.GetComponent<Image> ().color = temp0;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor0;
 
 			// TablePreview
 			InterfaceGameboject = GameObject.Find ("TablePreview_img");
 			InterfaceGameboject.GetComponent<Image> ().sprite = Table [tableNumber];
-			InterfaceGameboject.GetComponent<Image> ().color = temp1;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor1;
 
 			// ExtraCard
 			InterfaceGameboject = GameObject.Find ("ExtraCard1_img");
 			InterfaceGameboject.GetComponent<Image> ().sprite = ExtraCard [extraCardNumber * 4];
-			InterfaceGameboject.GetComponent<Image> ().color = temp0;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor0;
 			InterfaceGameboject = GameObject.Find ("ExtraCard2_img");
 			InterfaceGameboject.GetComponent<Image> ().sprite = ExtraCard [extraCardNumber * 4 + 1];
-			InterfaceGameboject.GetComponent<Image> ().color = temp0;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor0;
 			InterfaceGameboject = GameObject.Find ("ExtraCard3_img");
 			InterfaceGameboject.GetComponent<Image> ().sprite = ExtraCard [extraCardNumber * 4 + 2];
-			InterfaceGameboject.GetComponent<Image> ().color = temp0;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor0;
 			InterfaceGameboject = GameObject.Find ("ExtraCard4_img");
 			InterfaceGameboject.GetComponent<Image> ().sprite = ExtraCard [extraCardNumber * 4 + 3];
-			InterfaceGameboject.GetComponent<Image> ().color = temp0;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor0;
 
 			// DeckPreview
 			InterfaceGameboject = GameObject.Find ("DeckPreview1_img");
 			InterfaceGameboject.GetComponent<Image> ().sprite = CardDeck [cardDeckNumber * 8];
-			InterfaceGameboject.GetComponent<Image> ().color = temp0;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor0;
 			InterfaceGameboject = GameObject.Find ("DeckPreview2_img");
 			InterfaceGameboject.GetComponent<Image> ().sprite = CardDeck [cardDeckNumber * 8 + 1];
-			InterfaceGameboject.GetComponent<Image> ().color = temp0;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor0;
 			InterfaceGameboject = GameObject.Find ("DeckPreview3_img");
 			InterfaceGameboject.GetComponent<Image> ().sprite = CardDeck [cardDeckNumber * 8 + 2];
-			InterfaceGameboject.GetComponent<Image> ().color = temp0;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor0;
 			InterfaceGameboject = GameObject.Find ("DeckPreview4_img");
 			InterfaceGameboject.GetComponent<Image> ().sprite = CardDeck [cardDeckNumber * 8 + 3];
-			InterfaceGameboject.GetComponent<Image> ().color = temp0;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor0;
 			InterfaceGameboject = GameObject.Find ("DeckPreview5_img");
 			InterfaceGameboject.GetComponent<Image> ().sprite = CardDeck [cardDeckNumber * 8 + 4];
-			InterfaceGameboject.GetComponent<Image> ().color = temp0;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor0;
 			InterfaceGameboject = GameObject.Find ("DeckPreview6_img");
 			InterfaceGameboject.GetComponent<Image> ().sprite = CardDeck [cardDeckNumber * 8 + 5];
-			InterfaceGameboject.GetComponent<Image> ().color = temp0;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor0;
 			InterfaceGameboject = GameObject.Find ("DeckPreview7_img");
 			InterfaceGameboject.GetComponent<Image> ().sprite = CardDeck [cardDeckNumber * 8 + 6];
-			InterfaceGameboject.GetComponent<Image> ().color = temp0;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor0;
 			InterfaceGameboject = GameObject.Find ("DeckPreview8_img");
 			InterfaceGameboject.GetComponent<Image> ().sprite = CardDeck [cardDeckNumber * 8 + 7];
-			InterfaceGameboject.GetComponent<Image> ().color = temp0;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor0;
 			break;
 		case 1: // Card Deck
 			PlayerPrefs.SetInt ("CardDeckNumber", cardDeckNumber);
@@ -201,55 +201,55 @@ public class Interface : MonoBehaviour {
 			// CardPreview
 			InterfaceGameboject = GameObject.Find ("CardPreview1_img");
 			InterfaceGameboject.GetComponent<Image> ().sprite = CardDeck [cardDeckNumber * 8];
-			InterfaceGameboject.GetComponent<Image> ().color = temp1;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor1;
 			InterfaceGameboject = GameObject.Find ("CardPreview2_img");
 			InterfaceGameboject.GetComponent<Image> ().sprite = CardDeck [cardDeckNumber * 8 + 2];
-			InterfaceGameboject.GetComponent<Image> ().color = temp1;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor1;
 			InterfaceGameboject = GameObject.Find ("CardPreview3_img");
 			InterfaceGameboject.GetComponent<Image> ().sprite = CardDeck [cardDeckNumber * 8 + 4];
-			InterfaceGameboject.GetComponent<Image> ().color = temp1;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor1;
 
 			// DeckPreview
 			InterfaceGameboject = GameObject.Find ("CurrentSelection_img");
-			InterfaceGameboject.GetComponent<Image> ().color = temp0;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor0;
 				InterfaceGameboject = GameObject.Find ("DeckPreview1_img");
 				InterfaceGameboject.GetComponent<Image> ().sprite = CardDeck [cardDeckNumber * 8];
-				InterfaceGameboject.GetComponent<Image> ().color = temp1;
+				InterfaceGameboject.GetComponent<Image> ().color = spriteColor1;
 				InterfaceGameboject = GameObject.Find ("DeckPreview2_img");
 				InterfaceGameboject.GetComponent<Image> ().sprite = CardDeck [cardDeckNumber * 8 + 1];
-				InterfaceGameboject.GetComponent<Image> ().color = temp1;
+				InterfaceGameboject.GetComponent<Image> ().color = spriteColor1;
 				InterfaceGameboject = GameObject.Find ("DeckPreview3_img");
 				InterfaceGameboject.GetComponent<Image> ().sprite = CardDeck [cardDeckNumber * 8 + 2];
-				InterfaceGameboject.GetComponent<Image> ().color = temp1;
+				InterfaceGameboject.GetComponent<Image> ().color = spriteColor1;
 				InterfaceGameboject = GameObject.Find ("DeckPreview4_img");
 				InterfaceGameboject.GetComponent<Image> ().sprite = CardDeck [cardDeckNumber * 8 + 3];
-				InterfaceGameboject.GetComponent<Image> ().color = temp1;
+				InterfaceGameboject.GetComponent<Image> ().color = spriteColor1;
 				InterfaceGameboject = GameObject.Find ("DeckPreview5_img");
 				InterfaceGameboject.GetComponent<Image> ().sprite = CardDeck [cardDeckNumber * 8 + 4];
-				InterfaceGameboject.GetComponent<Image> ().color = temp1;
+				InterfaceGameboject.GetComponent<Image> ().color = spriteColor1;
 				InterfaceGameboject = GameObject.Find ("DeckPreview6_img");
 				InterfaceGameboject.GetComponent<Image> ().sprite = CardDeck [cardDeckNumber * 8 + 5];
-				InterfaceGameboject.GetComponent<Image> ().color = temp1;
+				InterfaceGameboject.GetComponent<Image> ().color = spriteColor1;
 				InterfaceGameboject = GameObject.Find ("DeckPreview7_img");
 				InterfaceGameboject.GetComponent<Image> ().sprite = CardDeck [cardDeckNumber * 8 + 6];
-				InterfaceGameboject.GetComponent<Image> ().color = temp1;
+				InterfaceGameboject.GetComponent<Image> ().color = spriteColor1;
 				InterfaceGameboject = GameObject.Find ("DeckPreview8_img");
 				InterfaceGameboject.GetComponent<Image> ().sprite = CardDeck [cardDeckNumber * 8 + 7];
-				InterfaceGameboject.GetComponent<Image> ().color = temp1;
+				InterfaceGameboject.GetComponent<Image> ().color = spriteColor1;
 
 			// TablePreview
 			InterfaceGameboject = GameObject.Find ("TablePreview_img");
-			InterfaceGameboject.GetComponent<Image> ().color = temp5;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColorFaded;
 
 			// ExtraCard
 			InterfaceGameboject = GameObject.Find ("ExtraCard1_img");
-			InterfaceGameboject.GetComponent<Image> ().color = temp5;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColorFaded;
 			InterfaceGameboject = GameObject.Find ("ExtraCard2_img");
-			InterfaceGameboject.GetComponent<Image> ().color = temp5;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColorFaded;
 			InterfaceGameboject = GameObject.Find ("ExtraCard3_img");
-			InterfaceGameboject.GetComponent<Image> ().color = temp5;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColorFaded;
 			InterfaceGameboject = GameObject.Find ("ExtraCard4_img");
-			InterfaceGameboject.GetComponent<Image> ().color = temp5;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColorFaded;
 			break;
 		case 2:	// Extra Cards
 			PlayerPrefs.SetInt ("ExtraCardNumber", extraCardNumber);
@@ -296,53 +296,53 @@ public class Interface : MonoBehaviour {
 			// CardPreview
 			InterfaceGameboject = GameObject.Find ("CardPreview1_img");
 			InterfaceGameboject.GetComponent<Image> ().sprite = ExtraCard [extraCardNumber * 4 + 2];
-			InterfaceGameboject.GetComponent<Image> ().color = temp1;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor1;
 			InterfaceGameboject = GameObject.Find ("CardPreview2_img");
 			InterfaceGameboject.GetComponent<Image> ().sprite = ExtraCard [extraCardNumber * 4 + 1];
-			InterfaceGameboject.GetComponent<Image> ().color = temp1;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor1;
 			InterfaceGameboject = GameObject.Find ("CardPreview3_img");
 			InterfaceGameboject.GetComponent<Image> ().sprite = ExtraCard [extraCardNumber * 4];
-			InterfaceGameboject.GetComponent<Image> ().color = temp1;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor1;
 
 			// CurrentSelection
 			InterfaceGameboject = GameObject.Find ("CurrentSelection_img");
-			InterfaceGameboject.GetComponent<Image> ().color = temp0;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor0;
 
 			// ExtraCard
 			InterfaceGameboject = GameObject.Find ("ExtraCard1_img");
 			InterfaceGameboject.GetComponent<Image> ().sprite = ExtraCard [extraCardNumber * 4];
-			InterfaceGameboject.GetComponent<Image> ().color = temp1;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor1;
 			InterfaceGameboject = GameObject.Find ("ExtraCard2_img");
 			InterfaceGameboject.GetComponent<Image> ().sprite = ExtraCard [extraCardNumber * 4 + 1];
-			InterfaceGameboject.GetComponent<Image> ().color = temp1;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor1;
 			InterfaceGameboject = GameObject.Find ("ExtraCard3_img");
 			InterfaceGameboject.GetComponent<Image> ().sprite = ExtraCard [extraCardNumber * 4 + 2];
-			InterfaceGameboject.GetComponent<Image> ().color = temp1;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor1;
 			InterfaceGameboject = GameObject.Find ("ExtraCard4_img");
 			InterfaceGameboject.GetComponent<Image> ().sprite = ExtraCard [extraCardNumber * 4 + 3];
-			InterfaceGameboject.GetComponent<Image> ().color = temp1;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColor1;
 
 			// TablePreview
 			InterfaceGameboject = GameObject.Find ("TablePreview_img");
-			InterfaceGameboject.GetComponent<Image> ().color = temp5;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColorFaded;
 
 			// DeckPreview
 			InterfaceGameboject = GameObject.Find ("DeckPreview1_img");
-			InterfaceGameboject.GetComponent<Image> ().color = temp5;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColorFaded;
 			InterfaceGameboject = GameObject.Find ("DeckPreview2_img");
-			InterfaceGameboject.GetComponent<Image> ().color = temp5;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColorFaded;
 			InterfaceGameboject = GameObject.Find ("DeckPreview3_img");
-			InterfaceGameboject.GetComponent<Image> ().color = temp5;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColorFaded;
 			InterfaceGameboject = GameObject.Find ("DeckPreview4_img");
-			InterfaceGameboject.GetComponent<Image> ().color = temp5;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColorFaded;
 			InterfaceGameboject = GameObject.Find ("DeckPreview5_img");
-			InterfaceGameboject.GetComponent<Image> ().color = temp5;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColorFaded;
 			InterfaceGameboject = GameObject.Find ("DeckPreview6_img");
-			InterfaceGameboject.GetComponent<Image> ().color = temp5;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColorFaded;
 			InterfaceGameboject = GameObject.Find ("DeckPreview7_img");
-			InterfaceGameboject.GetComponent<Image> ().color = temp5;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColorFaded;
 			InterfaceGameboject = GameObject.Find ("DeckPreview8_img");
-			InterfaceGameboject.GetComponent<Image> ().color = temp5;
+			InterfaceGameboject.GetComponent<Image> ().color = spriteColorFaded;
 			break;
 		}
 	}

@@ -19,7 +19,7 @@ public class MultiplayerSelector : MonoBehaviour
 
     private float timeCount = 300f;
 
-    private Color temp0, temp1, temp2, temp3;
+    private Color spriteColor0, spriteColor1, textColor1, textColor0;
 
     private bool groupCheck = false;
     private bool player1Done = false, player2Done = false, player3Done = false;
@@ -31,19 +31,19 @@ public class MultiplayerSelector : MonoBehaviour
     {
         MultiplayerSelectorObject = GameObject.Find("StartBtnCountDown_pnl");
        
-        temp0 = MultiplayerSelectorObject.GetComponent<Image>().color;
-        temp1 = MultiplayerSelectorObject.GetComponent<Image>().color;
+        spriteColor0 = MultiplayerSelectorObject.GetComponent<Image>().color;
+        spriteColor1 = MultiplayerSelectorObject.GetComponent<Image>().color;
         MultiplayerSelectorObject = GameObject.Find("StartBtnCountDown_txt");
-        temp2 = MultiplayerSelectorObject.GetComponent<Text>().color;
-        temp3 = MultiplayerSelectorObject.GetComponent<Text>().color;
-        temp0.a = 0; temp1.a = 1; temp2.a = 1; temp3.a = 0;
+        textColor1 = MultiplayerSelectorObject.GetComponent<Text>().color;
+        textColor0 = MultiplayerSelectorObject.GetComponent<Text>().color;
+        spriteColor0.a = 0; spriteColor1.a = 1; textColor1.a = 1; textColor0.a = 0;
 
         MultiplayerSelectorObject = GameObject.Find("StartBtnCountDown_pnl");
-        MultiplayerSelectorObject.GetComponent<Image>().color = temp0;
+        MultiplayerSelectorObject.GetComponent<Image>().color = spriteColor0;
         MultiplayerSelectorObject = GameObject.Find("StartBtnCountDown_txt");
-        MultiplayerSelectorObject.GetComponent<Text>().color = temp3;
+        MultiplayerSelectorObject.GetComponent<Text>().color = textColor0;
         MultiplayerSelectorObject = GameObject.Find("Starting_txt");
-        MultiplayerSelectorObject.GetComponent<Text>().color = temp3;
+        MultiplayerSelectorObject.GetComponent<Text>().color = textColor0;
 
     }
 
@@ -124,22 +124,22 @@ public class MultiplayerSelector : MonoBehaviour
             _gameselectController.ChangeSpriteNow = true;
             gameselectController.MultiplayerAnimationOff();
             MultiplayerSelectorObject = GameObject.Find("StartBtn_pnl");
-            MultiplayerSelectorObject.GetComponent<Image>().color = temp0;
+            MultiplayerSelectorObject.GetComponent<Image>().color = spriteColor0;
             MultiplayerSelectorObject = GameObject.Find("Startlbl_txt");
-            MultiplayerSelectorObject.GetComponent<Text>().color = temp3;
+            MultiplayerSelectorObject.GetComponent<Text>().color = textColor0;
             MultiplayerSelectorObject = GameObject.Find("Start_btn");
             MultiplayerSelectorObject.GetComponent<Button>().interactable = false;
-            MultiplayerSelectorObject.GetComponent<Image>().color = temp0;
+            MultiplayerSelectorObject.GetComponent<Image>().color = spriteColor0;
             MultiplayerSelectorObject = GameObject.Find("SinglePlayer_btn");
             MultiplayerSelectorObject.GetComponent<Button>().interactable = false;
             MultiplayerSelectorObject = GameObject.Find("MyZone_btn");
             MultiplayerSelectorObject.GetComponent<Button>().interactable = false;
             MultiplayerSelectorObject = GameObject.Find("StartBtnCountDown_pnl");
-            MultiplayerSelectorObject.GetComponent<Image>().color = temp1;
+            MultiplayerSelectorObject.GetComponent<Image>().color = spriteColor1;
             MultiplayerSelectorObject = GameObject.Find("StartBtnCountDown_txt");
-            MultiplayerSelectorObject.GetComponent<Text>().color = temp2;
+            MultiplayerSelectorObject.GetComponent<Text>().color = textColor1;
             MultiplayerSelectorObject = GameObject.Find("Starting_txt");
-            MultiplayerSelectorObject.GetComponent<Text>().color = temp3;
+            MultiplayerSelectorObject.GetComponent<Text>().color = textColor0;
 
             MultiplayerSelectorObject = GameObject.Find("PSOponentLeftStatus_img");
             MultiplayerSelectorObject.GetComponent<Image>().sprite = NotAccepted;
@@ -213,9 +213,9 @@ public class MultiplayerSelector : MonoBehaviour
     {
         StartClicked = false;
         MultiplayerSelectorObject = GameObject.Find("StartBtnCountDown_txt");
-        MultiplayerSelectorObject.GetComponent<Text>().color = temp0;
+        MultiplayerSelectorObject.GetComponent<Text>().color = spriteColor0;
         MultiplayerSelectorObject = GameObject.Find("Starting_txt");
-        MultiplayerSelectorObject.GetComponent<Text>().color = temp2;
+        MultiplayerSelectorObject.GetComponent<Text>().color = textColor1;
         _ingameController.levelOrganization = true;
         _masterScript.currentLevel = 2;
         _ingameController.playType = "Multiplayer";

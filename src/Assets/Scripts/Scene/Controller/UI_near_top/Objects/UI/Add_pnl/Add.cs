@@ -12,29 +12,29 @@ public class Add : MonoBehaviour {
     public _playerInfo playerInfo;
     public Top top;
 
-    Color temp0;
-    Color temp1;
-    Color temp2;
-    Color temp3;
+    Color spriteColor0;
+    Color spriteColor1;
+    Color textColor0;
+    Color textColor1;
 	// Use this for initialization
 	void Start () {
         AddAnimator = GetComponent<Animator>();
 
         //1.MessageCount_img
         AddObject = GameObject.Find("MessageCount_img");
-        temp0 = AddObject.GetComponent<Image>().color;
-        temp1 = AddObject.GetComponent<Image>().color;
+        spriteColor0 = AddObject.GetComponent<Image>().color;
+        spriteColor1 = AddObject.GetComponent<Image>().color;
 
-        temp0.a = 0f;
-        temp1.a = 1f;
+        spriteColor0.a = 0f;
+        spriteColor1.a = 1f;
 
         //2.MessageCount_txt
         AddObject = GameObject.Find("MessageCount_txt");
-        temp2 = AddObject.GetComponent<Text>().color;
-        temp3 = AddObject.GetComponent<Text>().color;
+        textColor0 = AddObject.GetComponent<Text>().color;
+        textColor1 = AddObject.GetComponent<Text>().color;
 
-        temp2.a = 0f;
-        temp3.a = 1f;
+        textColor0.a = 0f;
+        textColor1.a = 1f;
 
         if (PostLogin.loggedInCheck == true)
         {
@@ -64,32 +64,32 @@ public class Add : MonoBehaviour {
             {
                 //Share_img
                 AddObject = GameObject.Find("ShareCount_img");
-                AddObject.GetComponent<Image>().color = temp1;
+                AddObject.GetComponent<Image>().color = spriteColor1;
 
                 //Share_txt
                 AddObject = GameObject.Find("ShareCount_txt");
-                AddObject.GetComponent<Text>().color = temp3;
+                AddObject.GetComponent<Text>().color = textColor1;
             }
             else
             {
                 //Share_img
                 AddObject = GameObject.Find("ShareCount_img");
-                AddObject.GetComponent<Image>().color = temp2;
+                AddObject.GetComponent<Image>().color = textColor0;
 
                 //Share_txt
                 AddObject = GameObject.Find("ShareCount_txt");
-                AddObject.GetComponent<Text>().color = temp2;
+                AddObject.GetComponent<Text>().color = textColor0;
             }
 
             if (playerInfo.GetPlayerMessageFlag() == "1")
             {
                 //1.MessageCount_img
                 AddObject = GameObject.Find("MessageCount_img");
-                AddObject.GetComponent<Image>().color = temp1;
+                AddObject.GetComponent<Image>().color = spriteColor1;
 
                 //2.MessageCount_txt
                 AddObject = GameObject.Find("MessageCount_txt");
-                AddObject.GetComponent<Text>().color = temp3;
+                AddObject.GetComponent<Text>().color = textColor1;
 
                 AddObject = GameObject.Find("Message_txt");
                 AddObject.GetComponent<Text>().text = playerInfo.GetPlayerMessage();
@@ -98,32 +98,32 @@ public class Add : MonoBehaviour {
             {
                 //1.MessageCount_img
                 AddObject = GameObject.Find("MessageCount_img");
-                AddObject.GetComponent<Image>().color = temp2;
+                AddObject.GetComponent<Image>().color = textColor0;
 
                 //2.MessageCount_txt
                 AddObject = GameObject.Find("MessageCount_txt");
-                AddObject.GetComponent<Text>().color = temp2;
+                AddObject.GetComponent<Text>().color = textColor0;
             }
 
             if (playerInfo.GetPlayerBonusFlag() == "1")
             {
                 //DailyBonusCount_img
                 AddObject = GameObject.Find("DailyBonusCount_img");
-                AddObject.GetComponent<Image>().color = temp1;
+                AddObject.GetComponent<Image>().color = spriteColor1;
 
                 //DailyBonusCount_txt
                 AddObject = GameObject.Find("DailyBonusCount_txt");
-                AddObject.GetComponent<Text>().color = temp3;
+                AddObject.GetComponent<Text>().color = textColor1;
             }
             else
             {
                 //DailyBonusCount_img
                 AddObject = GameObject.Find("DailyBonusCount_img");
-                AddObject.GetComponent<Image>().color = temp2;
+                AddObject.GetComponent<Image>().color = textColor0;
 
                 //DailyBonusCount_txt
                 AddObject = GameObject.Find("DailyBonusCount_txt");
-                AddObject.GetComponent<Text>().color = temp2;
+                AddObject.GetComponent<Text>().color = textColor0;
             }
         }
         else
@@ -135,27 +135,27 @@ public class Add : MonoBehaviour {
 
             //1.MessageCount_img
             AddObject = GameObject.Find("MessageCount_img");
-            AddObject.GetComponent<Image>().color = temp2;
+            AddObject.GetComponent<Image>().color = textColor0;
 
             //2.MessageCount_txt
             AddObject = GameObject.Find("MessageCount_txt");
-            AddObject.GetComponent<Text>().color = temp2;
+            AddObject.GetComponent<Text>().color = textColor0;
 
             //DailyBonusCount_img
             AddObject = GameObject.Find("DailyBonusCount_img");
-            AddObject.GetComponent<Image>().color = temp2;
+            AddObject.GetComponent<Image>().color = textColor0;
 
             //DailyBonusCount_txt
             AddObject = GameObject.Find("DailyBonusCount_txt");
-            AddObject.GetComponent<Text>().color = temp2;
+            AddObject.GetComponent<Text>().color = textColor0;
 
             //Share_img
             AddObject = GameObject.Find("ShareCount_img");
-            AddObject.GetComponent<Image>().color = temp2;
+            AddObject.GetComponent<Image>().color = textColor0;
 
             //Share_txt
             AddObject = GameObject.Find("ShareCount_txt");
-            AddObject.GetComponent<Text>().color = temp2;
+            AddObject.GetComponent<Text>().color = textColor0;
 
             //------Buttons
             AddObject = GameObject.Find("ShareBonus_btn");
@@ -257,10 +257,10 @@ public class Add : MonoBehaviour {
 
             playerInfo.SetPlayerBonusFlag("0");
             AddObject = GameObject.Find("DailyBonusCount_img");
-            AddObject.GetComponent<Image>().color = temp2;
+            AddObject.GetComponent<Image>().color = textColor0;
 
             AddObject = GameObject.Find("DailyBonusCount_txt");
-            AddObject.GetComponent<Text>().color = temp2;
+            AddObject.GetComponent<Text>().color = textColor0;
 
 
             int coin = int.Parse(playerInfo.GetPlayerCoin()) + 170;
@@ -296,10 +296,10 @@ public class Add : MonoBehaviour {
         }
         playerInfo.SetPlayerShareFlag("0");
         AddObject = GameObject.Find("ShareCount_img");
-        AddObject.GetComponent<Image>().color = temp2;
+        AddObject.GetComponent<Image>().color = textColor0;
 
         AddObject = GameObject.Find("ShareCount_txt");
-        AddObject.GetComponent<Text>().color = temp2;
+        AddObject.GetComponent<Text>().color = textColor0;
 
         int coin = int.Parse(playerInfo.GetPlayerCoin()) + 170;
 

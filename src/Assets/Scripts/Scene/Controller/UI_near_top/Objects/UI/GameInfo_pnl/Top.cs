@@ -7,16 +7,16 @@ public class Top : MonoBehaviour {
     public _playerInfo playerInfo;
     public Sprite[] TopSprite = new Sprite[3];
 
-    Color temp0;
-    Color temp1;
+    Color textColor0;
+    Color textColor1;
 
     public static bool gameInfo = false;
     // Use this for initialization
 	void Start () {
         TopGameobjcet = GameObject.Find("TopCall_txt");
-        temp0 = TopGameobjcet.GetComponent<Text>().color;
-        temp1 = TopGameobjcet.GetComponent<Text>().color;
-        temp0.a = 0f;
+        textColor0 = TopGameobjcet.GetComponent<Text>().color;
+        textColor1 = TopGameobjcet.GetComponent<Text>().color;
+        textColor0.a = 0f;
 
         GameInfo();
 
@@ -62,31 +62,31 @@ public class Top : MonoBehaviour {
 
             //1.
             TopGameobjcet = GameObject.Find("TopCall_txt");
-            TopGameobjcet.GetComponent<Text>().color = temp0;
+            TopGameobjcet.GetComponent<Text>().color = textColor0;
 
             //2.
             TopGameobjcet = GameObject.Find("TopCaller_var");
-            TopGameobjcet.GetComponent<Text>().color = temp0;
+            TopGameobjcet.GetComponent<Text>().color = textColor0;
 
             //3.
             TopGameobjcet = GameObject.Find("OuerPoint_txt");
-            TopGameobjcet.GetComponent<Text>().color = temp0;
+            TopGameobjcet.GetComponent<Text>().color = textColor0;
 
             //4.
             TopGameobjcet = GameObject.Find("OuerPoint_ver");
-            TopGameobjcet.GetComponent<Text>().color = temp0;
+            TopGameobjcet.GetComponent<Text>().color = textColor0;
 
             //5.
             TopGameobjcet = GameObject.Find("TheirPoint_txt");
-            TopGameobjcet.GetComponent<Text>().color = temp0;
+            TopGameobjcet.GetComponent<Text>().color = textColor0;
 
             //6.
             TopGameobjcet = GameObject.Find("TheirPoint_ver");
-            TopGameobjcet.GetComponent<Text>().color = temp0;
+            TopGameobjcet.GetComponent<Text>().color = textColor0;
 
             //7.
             TopGameobjcet = GameObject.Find("CurrentScene_txt");
-            TopGameobjcet.GetComponent<Text>().color = temp1;
+            TopGameobjcet.GetComponent<Text>().color = textColor1;
         }
         else
         {
@@ -95,31 +95,31 @@ public class Top : MonoBehaviour {
 
             //1.
             TopGameobjcet = GameObject.Find("TopCall_txt");
-            TopGameobjcet.GetComponent<Text>().color = temp1;
+            TopGameobjcet.GetComponent<Text>().color = textColor1;
 
             //2.
             TopGameobjcet = GameObject.Find("TopCaller_var");
-            TopGameobjcet.GetComponent<Text>().color = temp1;
+            TopGameobjcet.GetComponent<Text>().color = textColor1;
 
             //3.
             TopGameobjcet = GameObject.Find("OuerPoint_txt");
-            TopGameobjcet.GetComponent<Text>().color = temp1;
+            TopGameobjcet.GetComponent<Text>().color = textColor1;
 
             //4.
             TopGameobjcet = GameObject.Find("OuerPoint_ver");
-            TopGameobjcet.GetComponent<Text>().color = temp1;
+            TopGameobjcet.GetComponent<Text>().color = textColor1;
 
             //5.
             TopGameobjcet = GameObject.Find("TheirPoint_txt");
-            TopGameobjcet.GetComponent<Text>().color = temp1;
+            TopGameobjcet.GetComponent<Text>().color = textColor1;
 
             //6.
             TopGameobjcet = GameObject.Find("TheirPoint_ver");
-            TopGameobjcet.GetComponent<Text>().color = temp1;
+            TopGameobjcet.GetComponent<Text>().color = textColor1;
 
             //7.
             TopGameobjcet = GameObject.Find("CurrentScene_txt");
-            TopGameobjcet.GetComponent<Text>().color = temp0;
+            TopGameobjcet.GetComponent<Text>().color = textColor0;
         }
     }
 
