@@ -77,8 +77,7 @@ namespace _Connector
             }
 
             var N = JSON.Parse(result);
-            string stitles = (string)N[name][value];
-            return stitles;
+            return N[name][value];
 
         }
 
@@ -91,12 +90,11 @@ namespace _Connector
             }
 
             var N = JSON.Parse(result);
-            string stitles = (string)N[name][value];
-            return stitles;
+            return N[name][value];
         }
 
 
-        public void Function1()
+        public void LogResult()
         {
             if (string.IsNullOrEmpty(result))
             {
@@ -112,9 +110,9 @@ namespace _Connector
                 return "Null";
             }
             var N = JSON.Parse(result);
-            string stitles = (string)N[name];
-            Debug.Log("string one" + stitles);
-            return stitles;
+            string value = N[name];
+            Debug.Log("string one" + value);
+            return value;
         }
 
         public string Result (int name)
@@ -124,9 +122,9 @@ namespace _Connector
                 return "Null";
             }
             var N = JSON.Parse(result);
-            string stitles = (string)N[name];
-            Debug.Log("Value is here : " + stitles);
-            return stitles;
+            string value = N[name];
+            Debug.Log("Value is here : " + value);
+            return value;
         }
 
         public string Result (int sequence, string name)
@@ -136,8 +134,7 @@ namespace _Connector
                 return "Null";
             }
             var N = JSON.Parse(result);
-            string stitles = (string)N[sequence][name];
-            return stitles;
+            return N[sequence][name];
         }
     }
 }

@@ -73,7 +73,7 @@ public class PlayFirstCard : MonoBehaviour {
 
             if (cardCount == 2)
             {
-                isPair = (cardsHere[0] == 5 && cardsHere[1] == 6) || (cardsHere[1] == 5 && cardsHere[2] == 6) ? true : false;
+                isPair = (cardsHere[0] == 5 && cardsHere[1] == 6) || (cardsHere[1] == 5 && cardsHere[2] == 6);
                 if(isPair)
                 {
                     for(int i=0;i<8;i++)

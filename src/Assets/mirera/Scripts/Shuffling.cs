@@ -32,7 +32,7 @@ public class Shuffling : MonoBehaviour
 		//two card randomly Distribute. and check some card more duplicate.
 		for( int i = 0 ; i < 4 ; i++ )
 		{
-			int pickNumber = Random.Range( player[ i ] * 8 , ( int ) player[ i ] * 8 + 3 );
+			int pickNumber = Random.Range( player[ i ] * 8 , player[ i ] * 8 + 3 );
 			int value1 = pickNumber;		// clone value
 			
 			playerCard[ i , 0 ] = deckForSuffle[ pickNumber ];
@@ -40,7 +40,7 @@ public class Shuffling : MonoBehaviour
 			
 			while( pickNumber == value1 )
 			{
-				pickNumber = Random.Range( player[ i ] * 8 , ( int ) player[ i ] * 8 + 3 );
+				pickNumber = Random.Range( player[ i ] * 8 , player[ i ] * 8 + 3 );
 			}
 			
 			playerCard[ i , 1 ] = deckForSuffle[ pickNumber ];
@@ -48,9 +48,7 @@ public class Shuffling : MonoBehaviour
 		}
 		
 		//resizing array.
-		int temp = ( int ) ArrayResizeLength(ref deckForSuffle );
-
-		System.Array.Resize( ref deckForSuffle , temp );
+		System.Array.Resize( ref deckForSuffle , ArrayResizeLength( ref deckForSuffle ) );
 		
 		//second shuffle
 		Randomize(ref deckForSuffle );

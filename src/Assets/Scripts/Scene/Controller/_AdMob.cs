@@ -44,12 +44,7 @@ public class _AdMob : MonoBehaviour {
 
     public bool CheckLoaded()
     {
-        bool ret_ = false;
-        if (interstitial.IsLoaded())
-        {
-            ret_ = true;
-        }
-        return ret_;
+        return interstitial.IsLoaded();
     }
 
     public void ShowInterstitial()
