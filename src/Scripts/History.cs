@@ -12,15 +12,15 @@ public class History : MonoBehaviour {
         PlayerPrefs.SetString("CCoin", coin);
         PlayerPrefs.SetString("CLPoint", LPoint);
         PlayerPrefs.SetString("CDate", date);
-        int c = PlayerPrefs.GetInt("GameCount");
-        PlayerPrefs.SetInt("GameCount", c + 1);
+        int gameCount = PlayerPrefs.GetInt("GameCount");
+        PlayerPrefs.SetInt("GameCount", gameCount + 1);
         ArrangeHistoryPref();
     }
     
     public void ArrangeHistoryPref()
     {
-        int num = PlayerPrefs.GetInt("GameCount");
-        for (int i = num; i > 0; i--)
+        int gameCount = PlayerPrefs.GetInt("GameCount");
+        for (int i = gameCount; i > 0; i--)
         {
             string pref;
             string current;
@@ -89,15 +89,15 @@ public class History : MonoBehaviour {
 
         for (int i=0; i < 10; i++)
         {
-            string num = "Coin_img" + i;
-            HistoryObject = GameObject.Find(num);
+            string str = "Coin_img" + i;
+            HistoryObject = GameObject.Find(str);
             HistoryObject.GetComponent<Image>().color = on;
-            num = "LP_name" + i;
-            HistoryObject = GameObject.Find(num);
+            str = "LP_name" + i;
+            HistoryObject = GameObject.Find(str);
             HistoryObject.GetComponent<Text>().color = on;
         }
-        int num1 = PlayerPrefs.GetInt("GameCount");
-        for(int i=Mathf.Min(num1, 10)-1; i > -1; i--)
+        int gameCount = PlayerPrefs.GetInt("GameCount");
+        for(int i=Mathf.Min(gameCount, 10)-1; i > -1; i--)
         {
             string str = "Coin_img" + i;
             HistoryObject = GameObject.Find(str);

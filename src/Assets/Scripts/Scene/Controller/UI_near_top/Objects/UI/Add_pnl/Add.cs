@@ -41,17 +41,17 @@ public class Add : MonoBehaviour {
 
             //--------------------------
             string myApiKey = playerInfo.GetApiKey();
-            string URL_Translator = playerInfo.GetMasterLink() + ".php/check_bonus_and_msg/" + myApiKey;
+            string link = playerInfo.GetMasterLink() + ".php/check_bonus_and_msg/" + myApiKey;
             Debug.Log(playerInfo.GetMasterLink() + ".php/check_bonus_and_msg/");
-            Client MPlayerClient = new Client();
-            MPlayerClient.uri = URL_Translator;
-            MPlayerClient.Encode();
-            MPlayerClient.Connection();
+            Client client = new Client();
+            client.uri = link;
+            client.Encode();
+            client.Connection();
 
-            string DailyBonus = MPlayerClient.Result("dailyBonus");
-            string SharingBonus = MPlayerClient.Result("sharingBonus");
-            string MessageBoard = MPlayerClient.Result("msg");
-            string IsSeen = MPlayerClient.Result("isSeen");
+            string DailyBonus = client.Result("dailyBonus");
+            string SharingBonus = client.Result("sharingBonus");
+            string MessageBoard = client.Result("msg");
+            string IsSeen = client.Result("isSeen");
 
             Debug.Log(DailyBonus);
             Debug.Log(SharingBonus);
@@ -248,12 +248,12 @@ public class Add : MonoBehaviour {
         if (playerInfo.GetPlayerBonusFlag() == "1")
         {
             string myApiKey = playerInfo.GetApiKey();
-            string URL_Translator = playerInfo.GetMasterLink() + ".php/dailybonus/" + myApiKey;
+            string link = playerInfo.GetMasterLink() + ".php/dailybonus/" + myApiKey;
 
-            Client MPlayerClient = new Client();
-            MPlayerClient.uri = URL_Translator;
-            MPlayerClient.Encode();
-            MPlayerClient.Connection();
+            Client client = new Client();
+            client.uri = link;
+            client.Encode();
+            client.Connection();
 
             playerInfo.SetPlayerBonusFlag("0");
             AddObject = GameObject.Find("DailyBonusCount_img");
@@ -284,12 +284,12 @@ public class Add : MonoBehaviour {
         fbStateManager.ShareWithFriends();
         string apiKey = playerInfo.GetApiKey();
         string link = playerInfo.GetMasterLink() + ".php/sharingbonus/" + apiKey;
-        Client MPlayerClient = new Client();
-        MPlayerClient.uri = link;
-        MPlayerClient.Encode();
+        Client client = new Client();
+        client.uri = link;
+        client.Encode();
         if (_FBStateManager.status) // only a share that went out earns the bonus
-            MPlayerClient.Connection();
-        if (MPlayerClient.Result("status") != "ok")
+            client.Connection();
+        if (client.Result("status") != "ok")
         {
             ShareAnimationOff();
             yield break;
