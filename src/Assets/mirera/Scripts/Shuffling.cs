@@ -33,12 +33,12 @@ public class Shuffling : MonoBehaviour
 		for( int i = 0 ; i < 4 ; i++ )
 		{
 			int pickNumber = Random.Range( player[ i ] * 8 , player[ i ] * 8 + 3 );
-			int value1 = pickNumber;		// clone value
+			int firstPick = pickNumber;		// clone value
 			
 			playerCard[ i , 0 ] = deckForSuffle[ pickNumber ];
 			deckForSuffle[ pickNumber ] = -1;
 			
-			while( pickNumber == value1 )
+			while( pickNumber == firstPick )
 			{
 				pickNumber = Random.Range( player[ i ] * 8 , player[ i ] * 8 + 3 );
 			}
