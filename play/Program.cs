@@ -31,7 +31,7 @@ public static class Program
         {
             if (Console.IsInputRedirected)
                 Engine.Print("> " + line);
-            Execute(line.Trim());
+            Engine.Guard(() => Execute(line.Trim()));
         }
     }
 

@@ -14,6 +14,9 @@ public class AccountTests
         Assert.Contains("Image LEmail_btn colour: red", lines.After("type emailField not-an-address"));
         Assert.Contains("Image LEmail_btn colour: green", lines.After("type emailField a@b.info"));
         Assert.DoesNotContain(lines, l => l.StartsWith("Exception"));
+
+        var afterTypo = Start.Run("wait soon; type emailField a@b.info; Login.EmailCheck", server: Start.NoServer);
+        Assert.Contains("Image LEmail_btn colour: green", afterTypo);
     }
 
     [Fact]
