@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using EngineStandIn;
 using Xunit;
@@ -55,6 +56,10 @@ public class AccountTests
         Assert.Contains("Image SURepassword_btn colour: red", empty);
         Assert.Empty(empty.After("SignUp.SignUpOk"));
         Assert.Equal(new[] { "Image SUEmail_btn colour: red" }, taken.After("SignUp.SignUpOk").Where(l => !l.StartsWith("Log")));
+
+        var changed = Start.Run(Start.SignUp("Third", "Typist", Start.NewEmail()).Replace("SignUp.SignUpOk", "type passwordField secret2; SignUp.PasswordCheck; SignUp.SignUpOk"));
+        Assert.Contains("Image SURepassword_btn colour: red", changed.After("SignUp.PasswordCheck"));
+        Assert.Empty(changed.After("SignUp.SignUpOk"));
     }
 
     [Fact]
@@ -73,6 +78,10 @@ public class AccountTests
         var right = lines.After("Login.LoginOk");
         Assert.Contains("Text PLPlayerName_txt: Lou Gin", right);
         Assert.Contains("Text PLCoin_ver: 350", right);
+
+        Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:9");
+        try { Assert.Contains("Text PLPlayerName_txt: Lou Gin", Start.Run(Start.LogIn(email, "secret1"))); }
+        finally { Environment.SetEnvironmentVariable("http_proxy", null); }
     }
 
     [Fact]

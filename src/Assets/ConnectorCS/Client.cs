@@ -13,6 +13,10 @@ namespace _Connector
         public string result { get; set; }
         public string uri { get; set; }
 
+        public Client () {
+            Start();
+        }
+
         void Start () {
 
             client.Proxy = null;

@@ -81,6 +81,8 @@ public class SignUp : MonoBehaviour {
             SignUpObject = GameObject.Find("SUPassword_btn");
             SignUpObject.GetComponent<Image>().color = Color.red;
         }
+        if (rePassword != null)
+            RepasswordCheck();
     }
     public void RepasswordCheck()
     {
