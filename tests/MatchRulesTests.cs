@@ -16,6 +16,7 @@ public class MatchRulesTests
     [InlineData(new[] { 1, 2, 9, 10 }, 18, 0)]     // two pairs, J and 9 in each
     [InlineData(new[] { 1, 10, 19, 28 }, 0, 3)]    // no two of a suit: the highest card's suit
     [InlineData(new[] { 2, 6, 7, 8 }, 18, 0)]      // four of a suit with its 9: the table's last row
+    [InlineData(new[] { 5, 6, 7, 8 }, 20, 0)]      // four of a suit with neither J nor 9: the table's last row
     [InlineData(new[] { 1, 2, 3, 28 }, 19, 0)]     // three of a suit led by its J
     [InlineData(new[] { 2, 3, 4, 28 }, 18, 0)]     // three of a suit led by its 9
     [InlineData(new[] { 5, 9, 10, 11 }, 19, 1)]    // three of the higher suit led by its J

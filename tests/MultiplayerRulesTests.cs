@@ -57,6 +57,18 @@ public class MultiplayerRulesTests
     }
 
     [Fact]
+    public void WhenTheLeftOpponentPassesFirstTheBidTurnTimesOut()
+    {
+        PlayersCardDeck.playerBid[3, 0] = 0;
+
+        multiplayer.Player3Call();
+        Engine.Wait(41);
+
+        Assert.True(Scene.Shown("Animator _playersController.PlayerPlaying: True"));
+        Assert.True(Scene.Shown("Animator _popinfoController.SetBid: False"));
+    }
+
+    [Fact]
     public void FourJsAreFoundWithTheLastCardDealt()
     {
         Scene.Hands((0, 10), (0, 11), (0, 12), (0, 13), (0, 14), (0, 15), (0, 16), (1, 1), (1, 9), (1, 17), (1, 2), (1, 3), (1, 4), (1, 5), (1, 25));

@@ -264,7 +264,7 @@ public class BidSetting : MonoBehaviour
 			{
 					for(int i = 0; i < 15; i++)
 					{
-						if(bidCheckDeck[1] == fourSameCardWithOutJ9[i, 1] && bidCheckDeck[2] == fourSameCardWithOutJ9[i, 2] && bidCheckDeck[3] == fourSameCardWithOutJ9[i, 3])
+						if(bidCheckDeck[0] == fourSameCardWithOutJ9[i, 0] && bidCheckDeck[1] == fourSameCardWithOutJ9[i, 1] && bidCheckDeck[2] == fourSameCardWithOutJ9[i, 2] && bidCheckDeck[3] == fourSameCardWithOutJ9[i, 3])
 						{
 							maxBidValue = fourSameCardWithOutJ9[i, 4];
 							break;

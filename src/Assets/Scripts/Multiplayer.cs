@@ -871,6 +871,9 @@ public class Multiplayer : MonoBehaviour {
 			else if(previousCaller == -1) {
 				currentCaller = true;
 				firstCaller = 0;
+				playerPlaying = true;
+				currentState = "bidding";
+				multiplayerController.PlayerPlaying();
 				multiplayerController.ShowBid();
 			}
 			else {
