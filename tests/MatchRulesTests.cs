@@ -87,14 +87,27 @@ public class MatchRulesTests
     }
 
     [Fact]
-    public void TheLastToPlayWithNeitherTheSuitLedNorATrumpThrowsACard()
+    public void APlayerWithNeitherTheSuitLedNorATrumpThrowsItsWeakestCard()
     {
         var playManager = Scene.Get<PlayManager>();
         BidManager.ownerTrumpCard = 1;
         Scene.Trick((2, 5), (3, 3), (0, 12));  // K and A of the first suit, then a trump
         Scene.Hands((1, 17), (1, 18), (1, 19), (1, 20), (1, 21), (1, 22), (1, 23), (1, 24));
 
-        Assert.InRange(playManager.forthPlaySequence(1), 0, 7);
+        Assert.Equal(7, playManager.forthPlaySequence(1));   // the last to play: its 7
+        Assert.Equal(7, playManager.thirdPlaySequence(1));   // the third, after the A beat its ally's K
+    }
+
+    [Fact]
+    public void ALeaderWithoutAJLeadsTheHighestCardLeftOfASuit()
+    {
+        var playManager = Scene.Get<PlayManager>();
+        playManager.reSetTempDeck();
+        PlayManager.tempDeck[0] = 1;   // the J and 9 of the first suit are played
+        PlayManager.tempDeck[1] = 2;
+        Scene.Hands((0, 3), (0, 13));
+
+        Assert.Equal(0, playManager.basicFirst(0));   // its A, and not an empty slot
     }
 
     [Theory]

@@ -11,7 +11,7 @@ public class MatchTests
         using (var table = new Table(1, prefs))
         {
             table.Click("FBLogin.PlayButtonClicked; TypeSelect.SinglePlayer; PlayerSelect.AllySelect; _gameselectController.StartButton");
-            Assert.True(table.PlayUntil(l => l.StartsWith("Text WinOrLose_txt: ")));
+            Assert.True(table.PlayUntil(l => l.StartsWith("Text WinOrLose_txt: "), 20000));
             table.Click("PopInfo.WinOrLoseOk");
 
             var lines = table.Lines;

@@ -552,7 +552,7 @@ public class PlayManager : MonoBehaviour
             highestCardIndex = LowestReturn(localTurn);
             return highestCardIndex;
         }
-        return cardToPlay;
+        return LowestReturn(localTurn);
     }
        
 
@@ -790,7 +790,7 @@ public class PlayManager : MonoBehaviour
             highestCardIndex = LowestReturn(localTurn);
             return highestCardIndex;
         }
-        return cardToPlay;
+        return LowestReturn(localTurn);
     }
     
     public int basicFirst(int localTurn)
@@ -818,11 +818,11 @@ public class PlayManager : MonoBehaviour
             for (int j = tempDeck.Length, k = 0; k < j; k++)
             {
                 int temp4 = tempDeck[k];
-                if ((temp4) % 8 < highestCard && (temp4) % 8 < lowestCard && (temp4) % 8 != 0)
+                if ((temp4) <= highestCard && (temp4) > lowestCard && (temp4) % 8 != 0)
                 {
                     temp1 = temp4 < temp ? temp1 - 1 : temp1;
                 }
-                if (temp1 == 1)
+                if (temp1 == 1 && temp < 33)
                 {
 
                     return i;

@@ -20,8 +20,9 @@ public class PlayFirstCard_Old : MonoBehaviour {
 
     public int playFirstCard(int localTurn)
     {
-
-
+        isBidder = false;
+        cardCount = 0;
+        lowestValue = 32;
         if(localTurn == BidManager.callOwner)
         {
             isBidder = true;
@@ -29,13 +30,13 @@ public class PlayFirstCard_Old : MonoBehaviour {
         if(isBidder)
         {
 
-            /* trumpType is stored in the Bid at Index 1, and is multiplied by 8 in order to get the highest value in the current
+            /* trumpType is stored in the Bid at Index 1 (from 0), and one above it is multiplied by 8 in order to get the highest value in the current
              * card grouping. Lowest is calculated based on being 8 spaces away from the highest / current trump.
              * Only cards within this range will be counted.
             */
 
             trumpType = PlayersCardDeck.playerBid[localTurn, 1];
-            highest = (trumpType * 8);
+            highest = ((trumpType + 1) * 8);
             lowest = highest - 8;
             for (int i = 0; i < 8; i++)
             {
@@ -56,9 +57,9 @@ public class PlayFirstCard_Old : MonoBehaviour {
                value within your cards.
             */
 
+            cardCount = -1;
             for (int i = 0; i < 8; i++)
             {
-                cardCount = -1;
                 if (PlayersCardDeck.playerCard[localTurn, i] <= highest && PlayersCardDeck.playerCard[localTurn, i] > lowest)
                 {
                     cardCount = cardCount + 1;
@@ -66,7 +67,7 @@ public class PlayFirstCard_Old : MonoBehaviour {
                 }
             }
 
-            /* Midway check. Check to see if there are exactly two cards within the selected range, and then checks them against
+            /* Midway check. Check to see if there are exactly three cards (cardCount is the last index) within the selected range, and then checks them against
                The Queen and King cards in the cardCount. If it is a pair, then it leads the Race card. Highest is the country card. If
                it is lead to a non-Race (country), it then leads the lowest.
             */
@@ -82,7 +83,7 @@ public class PlayFirstCard_Old : MonoBehaviour {
                         {
                             continue;
                         }
-                        else if(PlayersCardDeck.playerCard[localTurn,i] % 8 == 1)
+                        else if(PlayersCardDeck.playerCard[localTurn,i] % 8 == 1 && PlayersCardDeck.playerCard[localTurn,i] != 33)
                         {
                             return i;
                         }
@@ -94,7 +95,7 @@ public class PlayFirstCard_Old : MonoBehaviour {
                         {
                             continue;
                         }
-                        else
+                        else if (PlayersCardDeck.playerCard[localTurn, i] != 33)
                         {
                             lowestValueCheck = (PlayersCardDeck.playerCard[localTurn,i] % 8 < lowestValue) ? PlayersCardDeck.playerCard[localTurn,i] % 8: lowestValue;
                             lowestIndex = (lowestValueCheck < lowestValue) ? i : lowestIndex;
