@@ -890,6 +890,7 @@ public class SinglePlayer : MonoBehaviour {
 		}
 		if (fourJ == 4) {
 			singlePlayerController.FourJOn ();
+			return;
 		} else {
 			singlePlayerController.ShowSinglePlay ();
 		}
@@ -979,7 +980,7 @@ public class SinglePlayer : MonoBehaviour {
 				for (int j = 0; j < 8; j++) {
 					if (((PlayersCardDeck.playerCard [i, j] - 1) / 8) == BidManager.ownerTrumpCard && ((PlayersCardDeck.playerCard [i, j] - 1) % 8) == 4) {
 						if (j < 7) {
-							if (((PlayersCardDeck.playerCard [i, j + 1] - 1) % 8) == 5) {
+							if (((PlayersCardDeck.playerCard [i, j + 1] - 1) % 8) == 5 && ((PlayersCardDeck.playerCard [i, j + 1] - 1) / 8) == BidManager.ownerTrumpCard) {
 								string marriageOwner = string.Empty;
 								if (i == 0) {
 									marriageOwner = "You";
@@ -995,6 +996,7 @@ public class SinglePlayer : MonoBehaviour {
 								}
 								singlePlayerGameobject = GameObject.Find ("MarriageOwner_txt");
 								singlePlayerGameobject.GetComponent<Text> ().text = marriageOwner;
+								singlePlayerController.MarriageOn ();
 								StartCoroutine (GotMarriage (i, turnOfPlayer));
 							}
 						}
@@ -1500,7 +1502,7 @@ public class SinglePlayer : MonoBehaviour {
 			for (int j = 0; j < 8; j++) {
 				if (((PlayersCardDeck.playerCard [i, j] - 1) / 8) == BidManager.ownerTrumpCard && ((PlayersCardDeck.playerCard [i, j] - 1) % 8) == 4) {
 					if (j < 7) {
-						if (((PlayersCardDeck.playerCard [i, j + 1] - 1) % 8) == 5) {
+						if (((PlayersCardDeck.playerCard [i, j + 1] - 1) % 8) == 5 && ((PlayersCardDeck.playerCard [i, j + 1] - 1) / 8) == BidManager.ownerTrumpCard) {
 							string marriageOwner = string.Empty;
 							if (i == 0) {
 								marriageOwner = "You";

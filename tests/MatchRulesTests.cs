@@ -161,6 +161,31 @@ public class MatchRulesTests
     }
 
     [Fact]
+    public void FourJsInOneHandAfterTheSeventhCardOpenTheFourJPanelAndNoSingleHand()
+    {
+        Scene.Hands((0, 10), (0, 11), (0, 12), (0, 13), (0, 14), (0, 15), (0, 16), (1, 1), (1, 9), (1, 17), (1, 2), (1, 3), (1, 4), (1, 5), (1, 25));
+        PlayersCardDeck.seventhCard = 18;
+
+        Scene.Get<SinglePlayer>().SeventhCardDone();
+
+        Assert.True(Scene.Shown("Animator _popinfoController.FourJ: True"));
+        Assert.False(Scene.Shown("Animator _popinfoController.SinglePlay: True"));
+    }
+
+    [Fact]
+    public void TheTrumpShownRightAfterTheTableIsClearedStaysShownForItsTime()
+    {
+        var table = Scene.Get<_tableController>();
+
+        table.AllTabelAnimatonOff();
+        Engine.Wait(0.3f);
+        table.ShowTrumpAnimationOn();
+        Engine.Wait(0.4f);
+
+        Assert.True(table.GetComponent<Animator>().GetBool("ShowTrump"));
+    }
+
+    [Fact]
     public void ANewDealStartsWithNoSeventhCardSetAside()
     {
         var singlePlayer = Scene.Get<SinglePlayer>();
@@ -196,6 +221,26 @@ public class MatchRulesTests
         singlePlayer.SequenceManager();
 
         Assert.Equal(moved, BidManager.ownerCall);
+        Assert.True(Scene.Shown("Animator _popinfoController.Marriage: True"));
+    }
+
+    [Fact]
+    public void ATrumpKingBesideTheNextSuitsQueenIsNoMarriage()
+    {
+        var singlePlayer = Scene.Get<SinglePlayer>();
+        Scene.Hands((2, 5), (2, 14), (2, 20));   // K of the trump suit, Q of the next
+        PlayersCardDeck.seventhCard = 0;
+        BidManager.callOwner = singlePlayer.callOwner = 0;
+        BidManager.ownerCall = 20;
+        BidManager.ownerTrumpCard = 0;
+        PlayManager.isTrumpShown = true;
+        SinglePlayer.trumpShown = false;
+        SinglePlayer.turnOfPlayer = 1;
+        SinglePlayer.sequence = 0;
+
+        singlePlayer.SequenceManager();
+
+        Assert.Equal(20, BidManager.ownerCall);
     }
 
     [Theory]

@@ -69,6 +69,24 @@ public class MultiplayerRulesTests
     }
 
     [Fact]
+    public void AMarriageFoundWhenAnotherPlayerShowsTheTrumpIsAnnounced()
+    {
+        for (int seat = 0; seat < 4; seat++)
+            for (int i = 0; i < 8; i++)
+                PlayersCardDeck.playerCard[seat, i] = seat * 8 + i + 1;  // each seat holds a whole suit
+        PlayersCardDeck.seventhCard = 0;
+        BidManager.ownerTrumpCard = 2;
+        PlayManager.isTrumpShown = true;
+        Multiplayer.trumpShown = false;
+        Multiplayer.turnOfPlayer = 1;
+        Multiplayer.sequence = 0;
+
+        multiplayer.SequenceManager();
+
+        Assert.True(Scene.Shown("Animator _popinfoController.Marriage: True"));
+    }
+
+    [Fact]
     public void FourJsAreFoundWithTheLastCardDealt()
     {
         Scene.Hands((0, 10), (0, 11), (0, 12), (0, 13), (0, 14), (0, 15), (0, 16), (1, 1), (1, 9), (1, 17), (1, 2), (1, 3), (1, 4), (1, 5), (1, 25));
@@ -77,6 +95,7 @@ public class MultiplayerRulesTests
         multiplayer.SeventhCardDone();
 
         Assert.True(Scene.Shown("Animator _popinfoController.FourJ: True"));
+        Assert.False(Scene.Shown("Animator _popinfoController.SinglePlay: True"));
     }
 
     [Fact]

@@ -218,7 +218,7 @@ public class _tableController : MonoBehaviour {
 
     public void AllTabelAnimatonOff()
     {
-        StartCoroutine(ShowTrumpAnimationOff());
+        TableAnimator.SetBool("ShowTrump", false);
         TrumpGloeAnimationOff();
         OurPointAnimationOff();
         TheirPointAnimationOff();

@@ -1125,6 +1125,7 @@ public class Multiplayer : MonoBehaviour {
 		}
 		if(countFour == 4) {
 			multiplayerController.FourJOn ();
+			return;
 		}
 		else {
 			multiplayerController.PlayerPlaying ();
@@ -1231,7 +1232,7 @@ public class Multiplayer : MonoBehaviour {
 			//Marriage	
 			for(int i = 0; i < 4; i++) {
 				for(int j = 0; j < 8; j++) {
-					if((PlayersCardDeck.playerCard[i,j]-1)/8 == BidManager.ownerTrumpCard && (PlayersCardDeck.playerCard[i,j]-1)%8 == 4 && j < 7 && (PlayersCardDeck.playerCard[i,j+1]-1)%8 == 5) {
+					if((PlayersCardDeck.playerCard[i,j]-1)/8 == BidManager.ownerTrumpCard && (PlayersCardDeck.playerCard[i,j]-1)%8 == 4 && j < 7 && (PlayersCardDeck.playerCard[i,j+1]-1)%8 == 5 && (PlayersCardDeck.playerCard[i,j+1]-1)/8 == BidManager.ownerTrumpCard) {
 						string owner = string.Empty;
 						if(i == 0) {
 							owner = "You";
@@ -1251,6 +1252,7 @@ public class Multiplayer : MonoBehaviour {
 
 						multiplayerGameobject = GameObject.Find("MarriageOwner_txt");
 						multiplayerGameobject.GetComponent<Text>().text = owner;
+						multiplayerController.MarriageOn();
 
 						StartCoroutine(GotMarriage(i, turnOfPlayer));
 					}
@@ -1745,7 +1747,7 @@ public class Multiplayer : MonoBehaviour {
 
 		for(int i = 0; i < 4; i++) {
 			for(int j = 0; j < 8; j++) {
-				if((PlayersCardDeck.playerCard[i,j]-1)/8 == BidManager.ownerTrumpCard && (PlayersCardDeck.playerCard[i,j]-1)%8 == 4 && j < 7 && (PlayersCardDeck.playerCard[i,j+1]-1)%8 == 5) {
+				if((PlayersCardDeck.playerCard[i,j]-1)/8 == BidManager.ownerTrumpCard && (PlayersCardDeck.playerCard[i,j]-1)%8 == 4 && j < 7 && (PlayersCardDeck.playerCard[i,j+1]-1)%8 == 5 && (PlayersCardDeck.playerCard[i,j+1]-1)/8 == BidManager.ownerTrumpCard) {
 					string owner = string.Empty;
 					if(i == 0) {
 						owner = "You";
@@ -2541,7 +2543,7 @@ public class Multiplayer : MonoBehaviour {
 			multiplayerGameobject.GetComponent<Text>().text = EndCoin;
 			multiplayerGameobject = GameObject.Find("FinalTrophy_txt");
 			multiplayerGameobject.GetComponent<Text>().text = EndTrophy;
-			audioController.PlayEndTurnLoseSound ();
+			audioController.PlayGameOverLoseSound ();
 			multiplayerController.WinOrLoseOn();
 		}
 		else {
