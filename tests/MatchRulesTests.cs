@@ -205,10 +205,30 @@ public class MatchRulesTests
     [InlineData(2, 18, 16)]   // never below 16
     public void AMarriageMovesTheBid(int trump, int bid, int moved)
     {
-        var singlePlayer = Scene.Get<SinglePlayer>();
         for (int seat = 0; seat < 4; seat++)
             for (int i = 0; i < 8; i++)
                 PlayersCardDeck.playerCard[seat, i] = seat * 8 + i + 1;  // each seat holds a whole suit
+
+        TheRightShowsTheTrump(trump, bid);
+
+        Assert.Equal(moved, BidManager.ownerCall);
+        Assert.True(Scene.Shown("Animator _popinfoController.Marriage: True"));
+    }
+
+    [Fact]
+    public void ATrumpKingBesideTheNextSuitsQueenIsNoMarriage()
+    {
+        Scene.Hands((2, 5), (2, 14), (2, 20));   // K of the trump suit, Q of the next
+
+        TheRightShowsTheTrump(0, 20);
+
+        Assert.Equal(20, BidManager.ownerCall);
+    }
+
+    // We bid; the player on our right, first to play, shows the trump.
+    static void TheRightShowsTheTrump(int trump, int bid)
+    {
+        var singlePlayer = Scene.Get<SinglePlayer>();
         PlayersCardDeck.seventhCard = 0;
         BidManager.callOwner = singlePlayer.callOwner = 0;
         BidManager.ownerCall = bid;
@@ -219,28 +239,6 @@ public class MatchRulesTests
         SinglePlayer.sequence = 0;
 
         singlePlayer.SequenceManager();
-
-        Assert.Equal(moved, BidManager.ownerCall);
-        Assert.True(Scene.Shown("Animator _popinfoController.Marriage: True"));
-    }
-
-    [Fact]
-    public void ATrumpKingBesideTheNextSuitsQueenIsNoMarriage()
-    {
-        var singlePlayer = Scene.Get<SinglePlayer>();
-        Scene.Hands((2, 5), (2, 14), (2, 20));   // K of the trump suit, Q of the next
-        PlayersCardDeck.seventhCard = 0;
-        BidManager.callOwner = singlePlayer.callOwner = 0;
-        BidManager.ownerCall = 20;
-        BidManager.ownerTrumpCard = 0;
-        PlayManager.isTrumpShown = true;
-        SinglePlayer.trumpShown = false;
-        SinglePlayer.turnOfPlayer = 1;
-        SinglePlayer.sequence = 0;
-
-        singlePlayer.SequenceManager();
-
-        Assert.Equal(20, BidManager.ownerCall);
     }
 
     [Theory]
